@@ -1,0 +1,14 @@
+using ObjectPool;
+using UnityEngine;
+using MelleNex.Extensions.ObjectPool;
+
+namespace NewUnits
+{
+    public class UnitSpriteAnimationController : SpriteAnimationContainer
+    {
+        /// <summary>
+        /// Links the animation to the skin level it belongs to.
+        /// </summary>
+        public UnitSkinLevel skin;
+    }
+}
