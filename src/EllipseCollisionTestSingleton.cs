@@ -1,6 +1,4 @@
 using UnityEngine;
-using Boomlagoon.JSON;
-using Collision;
 
 public class EllipseCollisionTestSingleton {
 	private const int numIterations = 10; 

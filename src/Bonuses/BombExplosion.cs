@@ -1,7 +1,6 @@
 using UnityEngine;
 using Decals;
 using Buildings;
-using Weaponry;
 using WayPointPathNavigation;
 
 namespace Bonuses

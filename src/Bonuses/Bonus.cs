@@ -84,7 +84,7 @@ namespace Bonuses
 		{
 			get
 			{
-				return bonusType != BonusType.None &&
+				return bonusType != BonusType.Disabled &&
 					state != State.Disabled &&
 					state != State.Charging &&
 					state != State.Set && 

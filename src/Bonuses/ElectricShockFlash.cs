@@ -1,6 +1,5 @@
 using UnityEngine;
 using Buildings;
-using Weaponry;
 
 namespace Bonuses
 {

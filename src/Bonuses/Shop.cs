@@ -1,7 +1,6 @@
 namespace Bonuses
 {
 	using HUD;
-	using LevelSelect;
 	using Upgrades;
 
 	/// <summary>

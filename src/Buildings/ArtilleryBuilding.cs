@@ -712,7 +712,7 @@ namespace Buildings {
                     NewUnits.Unit _currentPriorityUnit = null;
                     for (int i = 0; i < unitsInRadius.Count; i++) {
                         var _unit = unitsInRadius[i];
-                        if (_unit != null && _unit.state != UnitState.Dead && _unit.visibility == VisibilityType.Visible) {
+                        if (_unit != null && _unit.state != UnitState.Dead && _unit.visibility == Visibility.VisibleAll) {
                             if (_unit.attackPriority > _priority) {
                                 _currentPriorityUnit = _unit;
                                 _priority = _unit.attackPriority;
@@ -1104,7 +1104,7 @@ namespace Buildings {
                 return;
 
             SetCrosshairAlpha(0f);
-            crosshair.OnSetInvalidPosition();
+            crosshair.OnSetInvalidPosition(0.1f, 0.5f, 0.6f);
         }
 
         /// <summary>

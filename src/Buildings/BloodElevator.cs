@@ -1867,7 +1867,7 @@ namespace Buildings
                         !_enemy.IsAttackedByDefensiveUnit(_buildingUnit) &&
                         _enemyUnit != null &&
                         _enemy.DistanceTo(_buildingUnit) <= _enemyUnit.DistanceTo(_buildingUnit) &&
-                        _enemy.visibility == Visibility.Visible &&
+                        _enemy.visibility == Visibility.VisibleAll &&
                         !IsExcludedUnit(_enemy))
                     {
                         _unitsForAttack.Add(_enemy);
@@ -1936,7 +1936,7 @@ namespace Buildings
                         continue;
                     }
 
-                    if (_enemy.visibility == Visibility.Visible &&
+                    if (_enemy.visibility == Visibility.VisibleAll &&
                         !IsExcludedUnit(_enemy))
                     {
                         _unitsForAttack.Add(_enemy);
@@ -2083,7 +2083,7 @@ namespace Buildings
                     _buildingUnit.IsInVisibleRadius(_enemy) &&
                     _enemy.state != UnitState.Dead &&
                     !_enemy.IsAttackedByDefensiveUnit(_buildingUnit) &&
-                    _enemy.visibility == Visibility.Visible &&
+                    _enemy.visibility == Visibility.VisibleAll &&
                     !IsExcludedUnit(_enemy))
                 {
                     _closestUnits.Add(_enemy);

@@ -12,9 +12,8 @@ using InfoTables;
 using Levels;
 using Spartial;
 using UI;
-using UpgradeArrow = UI.UpgradeArrow;
+using UpgradeArrow = Buildings.UpgradeArrow;
 using WayPointPathNavigation;
-using WayPointNavigation.Enemies;
 using SoundEffects;
 
 namespace Buildings {
@@ -461,10 +460,10 @@ namespace Buildings {
                 return;
             
             // A building at End state or at maxLevelInternal shows a disabled arrow. Otherwise the
-            // arrow is Normal when the controls are Normal, and Available for any other state.
+            // arrow is Active when the controls are Active, and Inactive for any other state.
             if (controls != null && controls.state != Control.State.End && CanPerformAction()) {
-                SetUpgradeArrowState((controls.state == Control.State.Normal) ? 
-                UpgradeArrow.State.Normal : UpgradeArrow.State.Available);
+                SetUpgradeArrowState((controls.state == Control.State.Active) ? 
+                UpgradeArrow.State.Active : UpgradeArrow.State.Inactive);
             } else
                 SetUpgradeArrowState(UpgradeArrow.State.Disabled);
         }

@@ -1,7 +1,5 @@
 using System;
-using Level;
 using Bonuses;
-using Enums;
 
 namespace Buildings
 {

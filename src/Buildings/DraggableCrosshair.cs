@@ -1,9 +1,6 @@
 using UnityEngine;
-using Level;
-using Level.Tower;
 using Bonuses;
 using Libs;
-using Enums;
 using Controls;
 
 namespace Buildings

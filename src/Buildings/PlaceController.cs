@@ -295,7 +295,7 @@ public class PlaceController : MonoBehaviourAG
 
     protected virtual void OnHoverOver(ControlContent _action) {
         // Only enabled build buttons show a range preview.
-        if(_action == null || _action.controlButton == null || _action.controlButton.type != ControlType.BuildButton || _action.controlButton.state != ControlButton.State.Normal)return;
+        if(_action == null || _action.controlButton == null || _action.controlButton.type != ControlType.UpgradeButton || _action.controlButton.state != Control.State.Active)return;
         if(building != null) {
             building.OnHoverOver(_action);
         }
@@ -304,7 +304,7 @@ public class PlaceController : MonoBehaviourAG
     }
 
     protected virtual void OnHoverOut(ControlContent _action) {
-        if(_action == null || _action.controlButton == null || _action.controlButton.type != ControlType.BuildButton)return;
+        if(_action == null || _action.controlButton == null || _action.controlButton.type != ControlType.UpgradeButton)return;
         if(building != null) {
             building.OnHoverOut(_action);
         }

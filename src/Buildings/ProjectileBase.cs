@@ -1,6 +1,4 @@
-using Extensions;
 using NewUnits;
-using Pathfinding;
 using UnityEngine;
 
 namespace Buildings {

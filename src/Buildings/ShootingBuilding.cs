@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using MelleNex.ZeroOverhead;
 using Buildings.ShootingBuildings;
 using Controls;
-using Extensions;
 using InfoTables;
 using NewUnits;
-using Managers;
-using Utils;
-using MelleNex.Properties;
 using UnityEngine;
-using VectorExtensions = Extensions.VectorExtensions;
 
 namespace Buildings
 {
@@ -1125,7 +1120,7 @@ namespace Buildings
 			{
 				Unit _unit = unitsInRadius[_u];
 				
-				if (_unit != null && _unit.state != UnitState.Dead && _unit.visibility == Visibility.Visible)
+				if (_unit != null && _unit.state != UnitState.Dead && _unit.visibility == Visibility.VisibleAll)
 				{
 					_foundUnits.Add(_unit);
 				}
@@ -1192,7 +1187,7 @@ namespace Buildings
 					{
 						Unit _u = unitsInRadius[_i];
 
-						if (_u != null && _u.state != UnitState.Dead && _u.visibility == Visibility.Visible)
+						if (_u != null && _u.state != UnitState.Dead && _u.visibility == Visibility.VisibleAll)
 						{
 							// Two candidates are tracked: the one with the fewest lives and the
 							// one with the lowest priority. Of the two, the one with fewer lives

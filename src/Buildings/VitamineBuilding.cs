@@ -1,10 +1,8 @@
 using Buildings.VitamineBuildings;
-using MelleNex.Extensions;
 using Controls;
 using InfoTables;
 using NewUnits;
 using Triggers;
-using UINotification;
 using UnityEngine;
 
 namespace Buildings

@@ -13,7 +13,7 @@ namespace Decals
 				T retval = null;
 				// Skips queued nulls until a usable decal turns up; if the queue runs out, a new
 				// one is loaded from resources.
-				while( prefabQueue.Count > 0 && ( retval == null ||  DequeueCondition( retval ) ) )
+				while( prefabQueue.Count > 0 && ( retval == null || !DequeueCondition( retval ) ) )
 				{
 					retval = prefabQueue.Dequeue() as T;
 				}

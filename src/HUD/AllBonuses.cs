@@ -17,7 +17,7 @@ namespace HUD
 			base.Awake();
 
 			// Every slot is expected to be filled in the editor.
-			Globals.Assert.IsAssigned(bonuses);
+			Assert.IsAssigned(bonuses);
 		}
 
 		protected override void OnUse()

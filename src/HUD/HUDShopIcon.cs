@@ -2,7 +2,6 @@ namespace HUD
 {
 	using SoundEffects;
 	using UI.Help;
-	using UI.Texts;
 	using UnityEngine;
 	using Upgrades;
 
@@ -65,8 +64,8 @@ namespace HUD
 				AddParam("levelName", Levels.LevelController.Instance.levelName).
 				AddParam("bonusType", this.name).
 				AddParam("waveId", Levels.LevelController.Instance.currWave).
-				AddParam("userTablets", LevelSelect.Player.GetInstance().pills).
-				AddParam("userDiamonds", LevelSelect.Player.GetInstance().diamonds)));
+				AddParam("userTablets", Player.GetInstance().pills).
+				AddParam("userDiamonds", Player.GetInstance().diamonds)));
 		}
 
 		protected abstract void OnUse();

@@ -1,6 +1,6 @@
 namespace HUD
 {
-	using Global.Config;
+	using static Global.Config;
 
 	public class Health : HUDShopIcon
 	{

@@ -1,6 +1,6 @@
 namespace HUD
 {
-	using Global.Config;
+	using static Global.Config;
 	using Independent;
 	using SoundEffects;
 	using UnityEngine;

@@ -3,15 +3,7 @@ using Libs;
 using System.Collections.Generic;
 using Controls;
 using Buildings;
-using Enums;
-using Buildings.CityIsland;
-using Buildings.OrbitalStation;
-using Buildings.Quests.EarthConquest;
-using Buildings.Quests.SaturnConquest;
 using Bonuses;
-using ServerClientCommon;
-using Level;
-using Level.Tower;
 
 namespace InfoTables
 {

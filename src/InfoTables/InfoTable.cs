@@ -1,15 +1,7 @@
 using UnityEngine;
 using Controls;
 using Buildings;
-using Enums;
-using Buildings.CityIsland;
-using Buildings.OrbitalStation;
-using Buildings.Quests.EarthConquest;
-using Buildings.Quests.SaturnConquest;
 using Bonuses;
-using ServerClientCommon;
-using Level;
-using Level.Tower;
 
 namespace InfoTables
 {

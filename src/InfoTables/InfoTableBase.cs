@@ -2,15 +2,7 @@ using UnityEngine;
 using Libs;
 using Controls;
 using Buildings;
-using Enums;
-using Buildings.CityIsland;
-using Buildings.OrbitalStation;
-using Buildings.Quests.EarthConquest;
-using Buildings.Quests.SaturnConquest;
 using Bonuses;
-using ServerClientCommon;
-using Level;
-using Level.Tower;
 
 namespace InfoTables
 {

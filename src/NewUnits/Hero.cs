@@ -2,6 +2,7 @@ using MelleNex.ZeroOverhead;
 using Bonuses;
 using MoreLinq;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using UI.Heroes;
 using UnityEngine;
@@ -118,7 +119,7 @@ namespace NewUnits
                 // the tapped point lies on the path.
                 if (tk2dUIManager.Instance.PressedUIItem == null &&
                     !MonoSingleton<BonusController>.GetInstance().bonusActive &&
-                    Path.GetInstance().IsAtPath(worldPosition))
+                    WayPointPathNavigation.Path.GetInstance().IsAtPath(worldPosition))
                 {
 					lastClickedPosition = (Vector2)worldPosition;
                     MoveTo(worldPosition);

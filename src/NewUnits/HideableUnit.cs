@@ -1,9 +1,7 @@
 using System;
 using MelleNex;
 using MelleNex.ZeroOverhead;
-using SpriteAnimations;
 using UnityEngine;
-using AudioManager = MelleNex.AudioManager;
 using Random = UnityEngine.Random;
 
 namespace NewUnits

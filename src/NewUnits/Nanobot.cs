@@ -1,6 +1,5 @@
 using MelleNex.ZeroOverhead;
 using Buildings;
-using Effects;
 using UnityEngine;
 
 namespace NewUnits

@@ -1,9 +1,6 @@
 using MelleNex;
-using MelleNex.Advertisement.AdvertisementKeys;
 using MelleNex.ZeroOverhead;
-using SpriteAnimations;
 using UnityEngine;
-using AudioManager = MelleNex.AudioManager;
 
 namespace NewUnits
 {

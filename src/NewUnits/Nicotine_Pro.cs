@@ -1,10 +1,6 @@
 using MelleNex;
-using MelleNex.Advertisement.AdvertisementKeys;
 using MelleNex.ZeroOverhead;
-using GameControllers;
 using UnityEngine;
-using SpriteAnimations;
-using AudioManager = MelleNex.AudioManager;
 
 namespace NewUnits
 {

@@ -196,6 +196,7 @@ namespace NewUnits
 		public int maxNodeIndex { get; set; }
 		public int pathIndex { get; set; }
 		public int positionIndex { get; set; }
+		public int layer { get { return gameObject.layer; } }
 
 		#endregion
 
@@ -557,7 +558,7 @@ namespace NewUnits
             animation.SetAlpha(_id + level, _alpha);
         }
 
-        public virtual void Fade(string _id, float _start, float _end, float _time, EaseType _easeType, System.Action _onFadeOut) {
+        public virtual void Fade(string _id, float _start, float _end, float _time, EaseType _easeType, System.Action _onFadeOut = null) {
             if (animation == null) { return; }
             animation.Fade(_id + level, _start, _end, _time, _easeType, _onFadeOut);
         }
@@ -870,6 +871,10 @@ namespace NewUnits
 			}
 			return Vector2.Distance(_unit.position.ToVector2(), position.ToVector2());
 		}
+
+		public float DistanceTo(Vector2 _point) {
+			return Vector2.Distance(_point, position.ToVector2());
+		}
 		
 		#endregion
 
@@ -906,14 +911,14 @@ namespace NewUnits
             speedManipulator.SlowDownForSeconds(_speed, _toSeconds, _onSuccess);
         }
 
-        public void SlowDownByPercentsForSeconds(float _percents, float _toSeconds, System.Action _onSuccess, bool _limitToActivity) {
+        public void SlowDownByPercentsForSeconds(float _percents, float _toSeconds, System.Action _onSuccess = null, bool _limitToActivity = true) {
             if (speedManipulator == null) {
                 return;
             }
             speedManipulator.SlowDownByPercentsForSeconds(_percents, _toSeconds, _onSuccess, _limitToActivity);
 		}
 
-		public void SpeedUpByPercentsForSeconds(float _percents, float _toSeconds, System.Action _onSuccess) {
+		public void SpeedUpByPercentsForSeconds(float _percents, float _toSeconds, System.Action _onSuccess = null) {
 			if (speedManipulator == null) {
 				return;
 			}

@@ -127,7 +127,7 @@ namespace NewUnits
             }
         }
 
-        public void GeneratePathFromEndOfPathTo(Vector2 to, int pathID)
+        public void GeneratePathFromEndOfPathTo(Vector2 to, int pathID = 0)
         {
             WayPointPathNavigation.PathNode start = path.GetNodeByType(WayPointPathNavigation.PathNode.NodeType.End, pathID);
             if (start == null || start.neighbors == null)
@@ -145,7 +145,7 @@ namespace NewUnits
         /// is covered or 50 steps are taken, then finds a path to that point and returns it.
         /// Returns Vector2.zero when no End node or no step is found.
         /// </summary>
-        public Vector2 GeneratePathFromEndOfPath(float maxPathLength, int pathID)
+        public Vector2 GeneratePathFromEndOfPath(float maxPathLength, int pathID = 0)
         {
             WayPointPathNavigation.PathNode start = path.GetNodeByType(WayPointPathNavigation.PathNode.NodeType.End, pathID);
             if (start == null || start.neighbors == null)

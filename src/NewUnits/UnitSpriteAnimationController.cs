@@ -1,6 +1,4 @@
-using ObjectPool;
 using UnityEngine;
-using MelleNex.Extensions.ObjectPool;
 
 namespace NewUnits
 {

@@ -1,7 +1,6 @@
 using MelleNex.ZeroOverhead;
 using System;
 using System.Collections.Generic;
-using GameControllers;
 using UI;
 using UnityEngine;
 using System.Linq;

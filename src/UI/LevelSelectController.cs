@@ -1,6 +1,5 @@
 namespace UI {
 	namespace LevelSelect {
-		using Common;
 		using SoundEffects;
 		using Independent;
 		using Help;
@@ -127,6 +126,7 @@ namespace UI {
 				}
 
 				UIAboutLevel.LoadScene();
+				if (UIDiamondDiscount.shouldLoad) UIDiamondDiscount.LoadScene();
 
 				if (tk2dSwitchCollectionsByPlatform.usedHighResTextures) {
 					UpgradesMenu.LoadScene();
@@ -318,7 +318,7 @@ namespace UI {
 
 			}
 			
-			public static void LoadMenuWithNoHide(System.Action _onSceneHidden) {
+			public static void LoadMenuWithNoHide(System.Action _onSceneHidden = null) {
 				LevelLoader.GetInstance().LoadGUIAfterHide(sceneName, ()=> {
 					OnAfterMenuLoad(_onSceneHidden);
 				}, hiddenMenuTime);

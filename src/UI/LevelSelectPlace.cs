@@ -1,6 +1,5 @@
 namespace UI {
 	namespace LevelSelect {
-		using Common;
 		using System;
 		/// <summary>
 		/// Clickable map spot whose OnClick forwards to the tk2dUIItem found in Awake;

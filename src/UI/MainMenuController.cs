@@ -108,7 +108,7 @@ namespace UI
 			}
 		}
 		
-		public static void LoadMenu( Action _onSceneHidden ) {
+		public static void LoadMenu( Action _onSceneHidden = null ) {
 			Libs.LevelLoaderBase<LevelLoader>.GetInstance().LoadGUI( sceneName , delegate() { 
 
 				// destroy upgrades menu, if it has been shown

@@ -1,5 +1,6 @@
 namespace UI {
 	using System.Collections.Generic;
+	using System.Linq;
 	using MoreLinq;
 
 	/// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GaldaLin.Serializing;
 using GaldaLin.Analytics;
 using UI.AboutLevel;
 using System;

@@ -36,6 +36,7 @@ namespace UI
 		public static void LoadScene()
 		{
 			LoadScene("UIShop", new UITransition(new Vector2(-0.07f, -2.1f), new Vector2(-0.07f, 0), 0.5f));
+			UIDiamondsShop.LoadScene();
 		}
 	
 		protected override void Awake()

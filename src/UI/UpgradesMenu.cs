@@ -101,7 +101,7 @@ namespace UI
         {
             // The window slides in from (0, -2.1) to the origin over 0.5 s. The alert box scene is
             // loaded alongside because the reset confirmation needs it.
-            UIAnimatedWindow<UpgradesMenu>.LoadScene("UIUpgrades", new UI.UITransition(new Vector2(0f, -2.1f), new Vector2(0f, 0f), 0.5f));
+            UIAnimatedWindow<UpgradesMenu>.LoadScene("UIUpgrades", new UITransition(new Vector2(0f, -2.1f), new Vector2(0f, 0f), 0.5f));
             UIAlertBox.LoadScene();
         }
 

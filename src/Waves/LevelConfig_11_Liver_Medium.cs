@@ -1,6 +1,5 @@
 using UI.AboutLevel;
 using Buildings;
-using Modules;
 using NewUnits;
 
 namespace Waves

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Global.Config;
 using NewUnits;
 using Buildings;
 using UI.Help;

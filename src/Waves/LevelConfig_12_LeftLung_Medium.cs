@@ -1,5 +1,4 @@
 using UnityEngine;
-using Diseases;
 using Buildings;
 using NewUnits;
 using Game;

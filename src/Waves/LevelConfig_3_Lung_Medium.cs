@@ -2,10 +2,8 @@ using UnityEngine;
 using System;
 using Waves;
 using NewUnits;
-using Statistic;
 using Buildings;
 using Global;
-using Result;
 
 namespace Waves
 {

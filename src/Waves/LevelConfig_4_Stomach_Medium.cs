@@ -2,13 +2,8 @@ using UnityEngine;
 using System;
 using Waves;
 using NewUnits;
-using Statistic;
 using Buildings;
 using Global;
-using Result;
-using UI.Result;
-using Global.MyConnection;
-using Fight.Missilies.Systems;
 
 namespace Waves
 {

@@ -535,8 +535,8 @@ namespace Waves
 				wave.SetWaveBlockDefenseQuad2(NewUnits.UnitTypes.Flu, 1);
 
 				wave.SetTimeMove(8.0f);
-				// This group passes an extra count argument. Its mirror on path 1 uses the
-				// overload without it, so the two paths differ in this block.
+				// This group passes a count of 2. Its mirror on path 1 leaves the count at its
+				// default of 1, so the two paths differ in this block.
 				wave.SetWaveBlockDefenseSpecQuad(NewUnits.UnitTypes.Cold, NewUnits.UnitTypes.Nicotine, 2);
 
 				wave.SetTimeMove(20.0f);

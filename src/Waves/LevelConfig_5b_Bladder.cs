@@ -1,5 +1,4 @@
 using System;
-using Path;
 using UnityEngine;
 
 namespace Waves

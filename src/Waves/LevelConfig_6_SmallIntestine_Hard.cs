@@ -1,11 +1,8 @@
 using UnityEngine;
 using System;
-using Units.Virus;
 using UI.Help;
 using Levels.Level6;
 using UI.Heroes;
-using FreeMessages;
-using SolveBexPush;
 using UI.AboutLevel;
 using UnitTypes = NewUnits.UnitTypes;
 

@@ -6,7 +6,6 @@ using UI.Heroes;
 using Levels;
 using Levels.Level6;
 using Buildings;
-using Global.Config;
 
 namespace Waves
 {

@@ -1,6 +1,5 @@
 using System;
 using Buildings;
-using Effects;
 using NewUnits;
 using UI.AboutLevel;
 using UI.Heroes;

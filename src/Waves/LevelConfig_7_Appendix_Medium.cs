@@ -5,7 +5,6 @@ using UI.Heroes;
 
 using Levels;
 using Buildings;
-using Global.Config;
 
 namespace Waves
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using NewUnits;
 using Waves;
-using Common.Data;
 
 // Поджелудочная железа
 namespace Waves {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Buildings;
-using Defenses;
 using NewUnits;
 using UI.AboutLevel;
 

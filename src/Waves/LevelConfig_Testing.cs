@@ -1,6 +1,5 @@
 using UnityEngine;
 using NewUnits;
-using Common.Data;
 using Waves;
 
 namespace Waves {

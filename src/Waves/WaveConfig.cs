@@ -344,7 +344,7 @@ namespace Waves
         //==================================
 
         // Send level score
-        protected void SetScore( int[] _score )
+        protected void SetScore( params int[] _score )
         {
             scores = _score;
         }

@@ -77,11 +77,11 @@ namespace Waves
 		/// Builds an empty wave; unit times are not offset here, so SetAllUnitsPathIndexAtTime must
 		/// be called once the units are added.
 		/// </summary>
-		public WaveData(int _pathIndex, float _time, bool _mainWave = false)
+		public WaveData(int _pathIndex, float _time, bool isLastCaveman = false)
 		{
 			pathIndex = _pathIndex;
 			time = _time < minWaveTime ? minWaveTime : _time;
-			mainWave = _mainWave;
+			mainWave = isLastCaveman;
 
 			status = Status.None;
 		}
@@ -146,9 +146,10 @@ namespace Waves
 		/// Sets the path that later SetWaveBlock helpers put on their units; it is separate from
 		/// the public pathIndex property.
 		/// </summary>
-		public void SetPathIndex(int pathIndex)
+		public WaveData SetPathIndex(int pathIndex)
 		{
 			_pathIndex = pathIndex;
+			return this;
 		}
 
 		public void SetPathIndexRand(int min, int max)
@@ -160,9 +161,10 @@ namespace Waves
 		/// Base time for the following SetWaveBlock helpers; each unit gets this plus its offset in
 		/// the block.
 		/// </summary>
-		public void SetTimeMove(float timeMove)
+		public WaveData SetTimeMove(float timeMove)
 		{
 			_timeMove = timeMove;
+			return this;
 		}
 
 		public void SetWaveBlockDefenseOne(UnitTypes unitTypes)
@@ -248,22 +250,24 @@ namespace Waves
 			AddUnit( new UnitData(_unitTypes, _timeMove + 2, 2, _pathIndex) );
 		}
 
-		public void SetWaveBlockDefenseTeR(UnitTypes _unitTypes)
+		public WaveData SetWaveBlockDefenseTeR(UnitTypes _unitTypes)
 		{
 			AddUnit( new UnitData(_unitTypes, _timeMove, 0, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 1, 0, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 2, 1, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 2, 0, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 2, 2, _pathIndex) );
+			return this;
 		}
 
-		public void SetWaveBlockDefensePlus(UnitTypes _unitTypes)
+		public WaveData SetWaveBlockDefensePlus(UnitTypes _unitTypes)
 		{
 			AddUnit( new UnitData(_unitTypes, _timeMove, 0, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 1, 1, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 1, 0, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 1, 2, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 2, 0, _pathIndex) );
+			return this;
 		}
 
 		public void SetWaveBlockDefensePlus(UnitTypes _unitTypes, UnitTypes _unitTypesMain)
@@ -275,11 +279,12 @@ namespace Waves
 			AddUnit( new UnitData(_unitTypes, _timeMove + 2, 0, _pathIndex) );
 		}
 
-		public void SetWaveBlockDefenseTriangleR(UnitTypes _unitTypes)
+		public WaveData SetWaveBlockDefenseTriangleR(UnitTypes _unitTypes)
 		{
 			AddUnit( new UnitData(_unitTypes, _timeMove + 1, 1, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove, 0, _pathIndex) );
 			AddUnit( new UnitData(_unitTypes, _timeMove + 1, 2, _pathIndex) );
+			return this;
 		}
 		public void SetWaveBlockDefenseTriangleR(UnitTypes unitTypes, UnitTypes unitTypes2)
 		{
@@ -362,7 +367,7 @@ namespace Waves
 			AddUnit( new UnitData(unitTypes, _timeMove+2, 0, _pathIndex) );
 		}
 		
-		public void SetWaveBlockDefenseCikCak(UnitTypes _unitTypes, float _lenght)
+		public WaveData SetWaveBlockDefenseCikCak(UnitTypes _unitTypes, float _lenght)
 		{
 			for (float i = 0; i < _lenght; i++)
 			{
@@ -374,9 +379,10 @@ namespace Waves
 				}
 				AddUnit( new UnitData(_unitTypes, _timeMove + i, positionIndex, _pathIndex) );
 			}
+			return this;
 		}
 
-		public void SetWaveBlockDefenseCikCakUltra(UnitTypes _unitTypes, float _lenght)
+		public void SetWaveBlockDefenseCikCakUltra(UnitTypes _unitTypes, float _lenght = 16)
 		{
 			// The slot pattern repeats every five steps: 1, 0, 2, 0, 1.
 			int[] positionIndexArray = new int[] {1, 0, 2, 0, 1};
@@ -402,7 +408,7 @@ namespace Waves
 				AddUnit( new UnitData(_unitTypes, _timeMove + i+spacingAmount, 2, _pathIndex) );
 			}
 		}
-		public void SetWaveBlockDefenseQuad(UnitTypes _unitTypes, float _lenght)
+		public void SetWaveBlockDefenseQuad(UnitTypes _unitTypes, float _lenght = 1)
 		{
 			for (float i = 0; i < _lenght; i++)
 			{
@@ -411,7 +417,7 @@ namespace Waves
 				AddUnit( new UnitData(_unitTypes, _timeMove + i, 2, _pathIndex) );
 			}
 		}
-		public void SetWaveBlockDefenseSpecQuad(UnitTypes unitTypes, UnitTypes middleunit, float lenght )
+		public void SetWaveBlockDefenseSpecQuad(UnitTypes unitTypes, UnitTypes middleunit, float lenght = 1 )
 		{
 			for (float i = 0; i < lenght; ++i)
 			{
@@ -421,13 +427,14 @@ namespace Waves
 			}
 		}
 
-		public void SetWaveBlockDefenseQuad2(UnitTypes _unitTypes, float _lenght)
+		public WaveData SetWaveBlockDefenseQuad2(UnitTypes _unitTypes, float _lenght = 1)
 		{
 			for (float i = 0; i < _lenght; i++)
 			{
 				AddUnit( new UnitData(_unitTypes, _timeMove + i, 1, _pathIndex) );
 				AddUnit( new UnitData(_unitTypes, _timeMove + i, 2, _pathIndex) );
 			}
+			return this;
 		}
 		public void SetWaveBlockDefenseQuad2(UnitTypes _unitTypes, float _lenght, float spacing)
 		{
@@ -443,10 +450,11 @@ namespace Waves
 			}
 		}
 
-		public void SetWaveBlockDefenseTail(UnitTypes _unitTypes, float lenght)
+		public WaveData SetWaveBlockDefenseTail(UnitTypes _unitTypes, float lenght = 1)
 		{
 			// Single file on slot 0, one unit per time step.
 			SetWaveBlockDefenseTail(_unitTypes, lenght, 0);
+			return this;
 		}
 		public void SetWaveBlockDefenseTailDouble(UnitTypes unitTypes, float lenght)
 		{
@@ -456,17 +464,18 @@ namespace Waves
 				AddUnit(new UnitData(unitTypes, _timeMove + i, 2, _pathIndex));
 			}
 		}
-		public void SetWaveBlockDefenseTail(UnitTypes unitTypes, float lenght, int positionIndex, float spacing)
+		public WaveData SetWaveBlockDefenseTail(UnitTypes unitTypes, float lenght, int positionIndex = 0, float delay = 0)
 		{
 			for (float i = 0; i < lenght; i++)
 			{
 				float spacingAmount = 0;
 				if ( i != 0 )
 				{
-					spacingAmount = spacing * i;
+					spacingAmount = delay * i;
 				}
 				AddUnit( new UnitData(unitTypes, _timeMove + i + spacingAmount, positionIndex, _pathIndex) );
 			}
+			return this;
 		}
 		public void SetWaveBlockDefenseTail(UnitTypes unitTypes, float lenght, int positionIndex)
 		{

@@ -16,7 +16,7 @@ namespace Waves
 
 		public int pathID = 0;
 
-		public PathVisibility pathVisibility = PathVisibility.InVisible;
+		public PathVisibility pathVisibility = PathVisibility.Hidden;
 
 		public float priceForNextWave = 25f;
 
@@ -78,7 +78,7 @@ namespace Waves
 			_levelController = LevelController.GetInstance();
 			_unitsController = UnitsController.GetInstance();
 
-			if (pathVisibility == PathVisibility.InVisible) {
+			if (pathVisibility == PathVisibility.Hidden) {
 				var pathDirection = gameObject.AddComponent<WayPointPathNavigation.PathDirection>();
 				pathDirection.UsePath(pathID);
 			}

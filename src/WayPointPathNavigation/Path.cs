@@ -392,7 +392,7 @@ namespace WayPointPathNavigation
         /// Returns the nearest node and its nearest neighbour as an edge. Null nodes are not
         /// filtered here, so the list must hold none.
         /// </summary>
-        public MoreLinq.Tuple<Vector2, Vector2> GetPathEdge(Vector2 _point)
+        public Tuple<Vector2, Vector2> GetPathEdge(Vector2 _point)
         {
             var closestNode = nodes.MinBy(_node => _node.DistanceTo(_point));
 
@@ -404,7 +404,7 @@ namespace WayPointPathNavigation
             if (neighbor == null)
                 return null;
 
-            return new MoreLinq.Tuple<Vector2, Vector2>(closestNode.position, neighbor.position);
+            return new Tuple<Vector2, Vector2>(closestNode.position, neighbor.position);
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace WayPointPathNavigation
         /// <returns>The closest to start position with fallback.</returns>
         /// <param name="_point">Point.</param>
         /// <param name="_pathPartId">Path part identifier.</param>
-        public MoreLinq.Tuple<Vector2, Vector2> GetPointClosestToPathStartWithFallback(Vector2 _point, int _pathPartId)
+        public Tuple<Vector2, Vector2> GetPointClosestToPathStartWithFallback(Vector2 _point, int _pathPartId)
         {
             // When the route-based search fails, falls back to the nearest graph node and its
             // nearest neighbour, with no path-part filter.
@@ -475,11 +475,11 @@ namespace WayPointPathNavigation
             if (neighbor == null)
                 return null;
 
-            return new MoreLinq.Tuple<Vector2, Vector2>(closestNode.position, neighbor.position);
+            return new Tuple<Vector2, Vector2>(closestNode.position, neighbor.position);
         }
 
         //Gets the closest to the path position, where path id is _pathPartId
-        public MoreLinq.Tuple<Vector2, Vector2> GetPointClosestToPathStart(Vector2 _point, int _pathPartId)
+        public Tuple<Vector2, Vector2> GetPointClosestToPathStart(Vector2 _point, int _pathPartId)
         {
             //Step 1: Get PathStartNodeType node in our given point
             var pathStart = GetNodeByType(PathNode.NodeType.Start, _pathPartId);
@@ -491,7 +491,7 @@ namespace WayPointPathNavigation
             }
 
             //Step 2: Attempt to find all nodes near by this node with same path id
-            var nearbyNodes = nodes.FindAll(_node => _node.HasPathID(_pathPartId) && _node.DistanceTo(_point) < 0.3f);
+            var nearbyNodes = this.nodes.FindAll(_node => _node.HasPathID(_pathPartId) && _node.DistanceTo(_point) < 0.3f);
 
             if (nearbyNodes == null || nearbyNodes.Count < 1)
                 return null;
@@ -537,7 +537,7 @@ namespace WayPointPathNavigation
                 return null;
             }
 
-            return new MoreLinq.Tuple<Vector2, Vector2>(nodes[nodes.Count - 1], nodes[nodes.Count - 2]);
+            return new Tuple<Vector2, Vector2>(nodes[nodes.Count - 1], nodes[nodes.Count - 2]);
         }
 
         public Vector2 ClosestPtPointSegment(Vector2 c, Vector2 a, Vector2 b)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Buildings;
 using System;
-using GameUtils;
 using MelleNex.ZeroOverhead;
 using Decals;
 using NewUnits;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using OBBTest;
 using Spartial;
 
 using NewUnits;

@@ -17,7 +17,7 @@ namespace Buildings.OxygenBuildings
 
 		private void Awake()
 		{
-			Globals.Assert.IsAssigned(text);
+			Assert.IsAssigned(text);
 		}
 
 		public void SetText(string _text)

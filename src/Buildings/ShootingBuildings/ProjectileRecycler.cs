@@ -11,13 +11,13 @@ namespace Buildings.ShootingBuildings
 
 		/// <summary>
 		/// The base class uses this to decide availability; here it is true only for projectiles
-		/// still shooting.
+		/// done shooting.
 		/// </summary>
 		protected override bool DequeueCondition(Line _prefab)
 		{
 			Projectile p = (Projectile)_prefab;
 
-			return p != null && p.isShooting;
+			return p != null && !p.isShooting;
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using MelleNex.Coroutine;
 using Buildings.VitamineBuildings;
 using SoundEffects;
 using UnityEngine;

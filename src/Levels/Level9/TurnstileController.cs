@@ -45,5 +45,17 @@ namespace Levels.Level9
 		protected override void SetupSounds()
 		{
 		}
+
+		/// <summary>
+		/// Placed with the level, never bought: it costs nothing and has no about-table contents.
+		/// </summary>
+		public override int PriceInLevel(int _level)
+		{
+			return 0;
+		}
+
+		protected override void SetAboutBuildingTableContents()
+		{
+		}
 	}
 }

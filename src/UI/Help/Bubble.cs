@@ -17,7 +17,7 @@ namespace UI.Help
 
 		protected BELRIVEXLocalization localization
 		{
-			get { return MonoSingletonPersistent<Localization>.GetInstance(); }
+			get { return (BELRIVEXLocalization)MonoSingletonPersistent<Localization>.GetInstance(); }
 		}
 
 		#region Actions

@@ -102,7 +102,7 @@ namespace UI.Help
             delay = _delay;
         }
 
-        public void HideAssistantAfterPass(bool _hide)
+        public void HideAssistantAfterPass(bool _hide = true)
         {
             hideAssistant = _hide;
         }
