@@ -7,6 +7,7 @@ using UnityEngine;
 /// contentBounds. Input sets the destination (_destPosition, _destZoom); every frame the current
 /// values ease toward it in UpdatePosition and UpdateZoom, which move the camera.
 /// </summary>
+[RequireComponent(typeof(Camera))]
 public class Camera2D : MonoSingleton<Camera2D>
 {
 	/// <summary>

@@ -4,7 +4,7 @@ public class LevelCamera : Camera2D
 {
 	private Transform _cachedControlsCameraTransform;
 	private Camera _cachedControlsCamera;
-	public Camera controlsCamera
+	public override Camera controlsCamera
 	{
 		get
 		{

@@ -82,7 +82,12 @@ namespace UnityEngine
 
         public static void LoadLevel(string name) { Load(name, false); }
         public static void LoadLevel(int index) { Load(index >= 0 && index < sceneNames.Count ? sceneNames[index] : "", false, index); }
-        public static void LoadLevelAdditive(string name) { Load(name, true); }
+        // Behind a pending asynchronous load, an additive load waits its turn, as loads are queued.
+        public static void LoadLevelAdditive(string name)
+        {
+            if (Engine.pendingOperations.Count > 0) LoadLevelAdditiveAsync(name);
+            else Load(name, true);
+        }
         public static AsyncOperation LoadLevelAsync(string name) { return new AsyncOperation(() => Load(name, false)); }
         public static AsyncOperation LoadLevelAdditiveAsync(string name) { return new AsyncOperation(() => Load(name, true)); }
 

@@ -37,6 +37,8 @@ namespace UnityEngine
         public static void Destroy(Object obj, float delay)
         {
             if (!Alive(obj)) return;
+            GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+            if (go != null && !go.InScene) { Debug.LogError("Destroying assets is not permitted: " + obj.name); return; }
             Engine.pendingDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
         }
         public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests;
+
+using Assert = Xunit.Assert;
+
+/// <summary>
+/// Each test starts from an empty engine (no objects, scenes or registered prefabs) and an empty
+/// PlayerPrefs file of its own, with the game's log captured.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	readonly StringWriter log = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	protected GameTest()
+	{
+		Console.SetOut(log);
+		Engine.Reset();
+		Engine.ResourcesFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
+		Engine.PlayerPrefsFile = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".json");
+		PlayerPrefs.DeleteAll();
+		ResetSingleton<Player>();
+		ResetSingleton<GameData>();
+	}
+
+	public virtual void Dispose()
+	{
+		Engine.Reset();
+		Console.SetOut(console);
+		File.Delete(Engine.PlayerPrefsFile);
+	}
+
+	/// <summary>What the game logged since the test began.</summary>
+	protected string Log { get { return log.ToString(); } }
+
+	/// <summary>Fails when the game logged an exception (the engine logs them and goes on).</summary>
+	protected void AssertNoException()
+	{
+		Assert.DoesNotContain("Exception:", Log);
+	}
+
+	/// <summary>Forgets the plain singleton of type T, so the next use makes a new one.</summary>
+	protected static void ResetSingleton<T>() where T : class, new()
+	{
+		typeof(Singleton<T>).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+	}
+
+	/// <summary>The first scene's object, as the host creates it: GameInitializator and GameController.</summary>
+	protected static GameObject Boot()
+	{
+		GameObject first = new GameObject("GameController");
+		first.AddComponent<GameInitializator>();
+		first.AddComponent<GameController>();
+		return first;
+	}
+
+	/// <summary>A new object carrying component T, under the parent when one is given.</summary>
+	protected static T Make<T>(string name, Component parent = null) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		return go.AddComponent<T>();
+	}
+
+	protected static void Run(float seconds) { Engine.RunSeconds(seconds); }
+}
