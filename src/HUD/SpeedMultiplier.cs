@@ -112,7 +112,8 @@ namespace HUD
 				return;
 			}
 			
-            if(_changeTimeScale)
+            // While paused (loading, menus) the speed is only stored; GameController.Play applies it.
+            if(_changeTimeScale && !GameController.gamePaused)
             {
 			    // With _changeTimeScale false only the label and the stored value change, not the
 			    // game speed.

@@ -90,6 +90,7 @@ namespace HUD
             selectedUnit = null;
 
             SetActive(false);
+            base.Hide();
 
             // Resetting the cache makes the next Show write every field again.
             _lastLives = _lastAttack = _lastSpeed = -1f;

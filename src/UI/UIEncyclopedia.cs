@@ -28,6 +28,18 @@ namespace UI
 			LoadScene("UIEncyclopedia", new UITransition(new Vector2(0f, -2.1f), new Vector2(0f, 0f), 0.5f));
 		}
 
+		/// <summary>
+		/// Without high-res textures the level select's windows load one after another; the heroes
+		/// room (which then loads the shop) comes after this one there, not in a level.
+		/// </summary>
+		public override void OnLoaded(string _sceneID)
+		{
+			base.OnLoaded(_sceneID);
+
+			if (!tk2dSwitchCollectionsByPlatform.usedHighResTextures && UI.LevelSelect.LevelSelectController.GetInstance() != null)
+				UI.Heroes.UIHeroesRoom.LoadScene();
+		}
+
 		protected override void Awake()
 		{
 			base.Awake();

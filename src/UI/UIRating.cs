@@ -91,7 +91,7 @@ namespace UI
 			
 			GameController.Pause();
 			// The state to restore on hide is read before switching to RateGame.
-			lastState = GameStateController.Instance.lastState;
+			lastState = GameStateController.Instance.state;
 			GameStateController.Instance.SetState(GameStateController.State.RateGame);
 		}
 		

@@ -602,12 +602,12 @@ namespace WayPointPathNavigation
 
         public bool PathClicked(Vector2 _position, float _radius)
         {
-            // True only on the frame the left mouse button is released. The _radius argument is
-            // not passed on; IsAtPath uses the stored node radius.
+            // True only on the frame the left mouse button is released, within _radius of the
+            // path.
             if (Input.GetMouseButtonUp(0))
             {
                 var pos = new Vector2(_position.x, _position.y);
-                return IsAtPath(pos);
+                return IsAtPath(pos, _radius);
             }
             return false;
         }

@@ -56,6 +56,8 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
+            // As Unity: a null type (Type.GetType of an unknown name) is logged and gives null.
+            if (type == null) { Debug.LogError("AddComponent asking for invalid type"); return null; }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type t in req.types)
                     if (GetComponent(t) == null) AddComponent(t);
