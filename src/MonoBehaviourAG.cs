@@ -48,12 +48,13 @@ public class MonoBehaviourAG : MonoBehaviour
 
 	/// <summary>
 	/// World-space size of the renderers of this object and its active children; zero without any.
+	/// A hidden object keeps its size (InfoTable measures its background after hiding itself).
 	/// </summary>
 	public virtual Vector3 size
 	{
 		get
 		{
-			Renderer[] renderers = GetComponentsInChildren<Renderer>();
+			Renderer[] renderers = GetComponentsInChildren<Renderer>(!gameObject.activeInHierarchy);
 			if (renderers.Length == 0)
 				return Vector3.zero;
 

@@ -521,7 +521,11 @@ namespace UI.Help
 
             // If the current step can not be shown, dismiss it
             if (!_step.canShow && helpSteps.Count > 0)
+            {
                 helpSteps.Dequeue();
+                HandleEvent(_eventType, _dataObject);
+                return;
+            }
 
             // If found a forced step, use it instead and dequeue all previous steps
             bool _foundForcedStep = false;
