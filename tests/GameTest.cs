@@ -27,6 +27,8 @@ public abstract class GameTest : IDisposable
 		PlayerPrefs.DeleteAll();
 		ResetSingleton<Player>();
 		ResetSingleton<GameData>();
+		// The config chosen on the about-level screen is kept by name for the next level loaded.
+		typeof(Waves.WaveConfig).GetField("_levelConfigName", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 	}
 
 	public virtual void Dispose()
