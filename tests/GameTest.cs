@@ -27,8 +27,12 @@ public abstract class GameTest : IDisposable
 		PlayerPrefs.DeleteAll();
 		ResetSingleton<Player>();
 		ResetSingleton<GameData>();
-		// The config chosen on the about-level screen is kept by name for the next level loaded.
-		typeof(Waves.WaveConfig).GetField("_levelConfigName", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+		// The game's statics as a fresh start has them: the config chosen on the about-level screen
+		// (kept by name for the next level loaded), the game speed and the discount offer.
+		var statics = System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+		typeof(Waves.WaveConfig).GetField("_levelConfigName", statics).SetValue(null, null);
+		typeof(HUD.SpeedMultiplier).GetField("_multiplier", statics).SetValue(null, 1f);
+		UI.UIDiamondDiscount.shouldLoad = false;
 	}
 
 	public virtual void Dispose()
