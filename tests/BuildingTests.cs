@@ -1,0 +1,333 @@
+using Buildings;
+using NewUnits;
+using UnityEngine;
+using Xunit;
+
+namespace Tests;
+
+using Assert = Xunit.Assert;
+
+/// <summary>
+/// J13 build, J14 upgrade and sell, J19 inspect and target, on a level scene built by BuildScene;
+/// then the rules they rest on (oxygen, places and platforms, level caps, bonuses, the unit panel).
+/// </summary>
+public class BuildingTests : GameTest
+{
+	[Fact]
+	public void BuildButtonBuildsTheBuildingAndSpendsItsOxygen()   // J13
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 120);
+
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+
+		Assert.IsType<ShootingBuilding>(place.building);
+		Assert.Same(place.building, BuildingsController.Instance.buildings[0]);
+		Assert.Equal(70f, Singleton<Player>.GetInstance().oxygen);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void UpgradeRaisesTheLevelAndSpendsOxygenAndSellRefundsHalf()   // J14
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 300);
+		Player player = Singleton<Player>.GetInstance();
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		Building building = place.building;
+
+		BuildScene.Choose(place, "UpgradeDamage");
+		Run(1f);
+		Assert.Equal(1, building.level);
+		Assert.Equal(140f, player.oxygen);
+
+		BuildScene.Choose(place, "Sell");
+		Run(2f);
+		Assert.True(building == null);
+		Assert.Empty(BuildingsController.Instance.buildings);
+		Assert.Equal(140f + 80f, player.oxygen);   // half of 50 + 110
+		AssertNoException();
+	}
+
+	[Fact]
+	public void SelectingAUnitShowsItsPanelAndTargetSendsTheBuildingsAtIt()   // J19
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevelWithUnits(oxygen: 100, out HUD.UIAboutUnitPanel panel);
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		EnemyUnit unit = BuildScene.Spawn(UnitTypes.Angina_Pro);
+		Run(0.5f);
+
+		BuildScene.Tap(unit.position);
+		Assert.True(panel.shown);
+		Assert.Same(unit, panel.selectedUnit);
+		Assert.Equal("Angina Pro", panel.unitName.text);
+
+		panel.targetUnit.targetUnitButton.SimulateClick();
+		Assert.Same(unit, BuildingsController.Instance.targetedUnit);
+		Assert.Same(unit, BuildScene.TargetOf(place.building));
+		Assert.True(unit.targetUnit.gameObject.activeSelf);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void TooLittleOxygenRefusesTheBuilding()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 40);
+
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+
+		Assert.True(place.building == null);
+		Assert.Equal(40f, Singleton<Player>.GetInstance().oxygen);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void ABuildingTypeThePlaceDoesNotAllowCannotBeBought()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 500, setup: p => p.allowedBuildings = AllowedBuildingType.AllExceptBloodElevator);
+		Controls.ControlButton elevator = place.controls.currentControl.buttons[(int)Controls.Button.BuildBloodElevator1];
+		Assert.True(elevator.disabled);
+
+		place.uiItem.SimulateClick();
+		Run(0.5f);
+		elevator.GetComponent<tk2dUIItem>().SimulateClick();
+		Run(2f);
+
+		Assert.True(place.building == null);
+		Assert.Equal(500f, Singleton<Player>.GetInstance().oxygen);
+		Assert.Equal("ShootingBuilding", place.controls.currentControl.buttons[(int)Controls.Button.BuildShootingBuilding1].name);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void UnlockingALockedPlatformChargesItsPriceAndOpensTheBuyMenu()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 100, setup: p => { p.locked = true; p.price = 30; });
+		Assert.Equal("platform_unlock", place.controls.currentControlID);
+
+		BuildScene.Choose(place, "UnlockPlatform");
+		Run(1f);
+		Assert.False(place.platform.locked);
+		Assert.True(place.platform.unlockedPlatform.activeSelf);
+		Assert.False(place.platform.lockedPlatform.activeSelf);
+		Assert.Equal(70f, Singleton<Player>.GetInstance().oxygen);
+
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		Assert.IsType<ShootingBuilding>(place.building);
+		Assert.Equal(20f, Singleton<Player>.GetInstance().oxygen);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void OnlyOnePlacesMenuOpensAtATimeAndATapElsewhereClosesIt()
+	{
+		Boot();
+		PlaceController second = null;
+		PlaceController first = BuildScene.LoadLevel(oxygen: 100, extra: () => {
+			second = BuildScene.Place("Place2");
+			second.transform.position = new Vector3(0.5f, 0.3f, 0);
+		});
+
+		first.uiItem.SimulateClick();
+		Run(0.5f);
+		second.uiItem.SimulateClick();
+		Run(0.5f);
+		Assert.True(first.controls.shown);
+		Assert.False(second.controls.shown);
+
+		BuildScene.Tap(new Vector3(-0.4f, -0.4f, 0));
+		Run(0.5f);
+		Assert.False(first.controls.shown);
+		second.uiItem.SimulateClick();
+		Run(0.5f);
+		Assert.True(second.controls.shown);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void HoveringABuildButtonShowsItsInfoWithThePlatformsBonus()
+	{
+		Boot();
+		BuildScene.RegisterInfoIcon("IT_AttackIcon");
+		PlaceController place = BuildScene.LoadLevel(oxygen: 100, setup: p => p.damageBonus = 0.2f);
+		place.uiItem.SimulateClick();
+		Run(0.5f);
+
+		BuildScene.Button(place, "ShootingBuilding").GetComponent<tk2dUIItem>().SimulateHoverOver();
+
+		InfoTables.InfoTable table = place.controls.infoTable;
+		Assert.True(table.shown);
+		Assert.Equal("Cannon", table.title.text);
+		Assert.Equal("Shoots the enemies in its range.", table.description.text);
+		Assert.Equal("0.42", table.columnsContainer.GetComponentInChildren<InfoTables.InfoTableIcon>().text.text);   // 0.35 + 20 %
+		AssertNoException();
+	}
+
+	[Fact]
+	public void ThePlatformsBonusesGoToTheBuildingBuiltOnIt()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 100, setup: p => { p.rangeBonus = 0.25f; p.damageBonus = 0.2f; p.speedBonus = 0.1f; });
+
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+
+		Building building = place.building;
+		Assert.Equal(0.25f, building.radiusBonusPercents, 4);
+		Assert.Equal(0.2f, building.damageBonusPercents, 4);
+		Assert.Equal(0.1f, building.speedBonusPercents, 4);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void AnOxygenBuildingAddsItsOxygenEveryTenSecondsOnceTheLevelRuns()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 100, setup: p => p.allowedBuildings = AllowedBuildingType.OxygenBuildingOnly);
+		Player player = Singleton<Player>.GetInstance();
+		BuildScene.Choose(place, "OxygenBuilding");
+		Run(12f);
+		Assert.IsType<OxygenBuilding>(place.building);
+		Assert.Equal(50f, player.oxygen);
+
+		Levels.LevelStateController.GetInstance().levelStarted = true;   // as the first wave's launch does
+		Run(10.5f);
+		Assert.Equal(55f, player.oxygen);
+		Run(10f);
+		Assert.Equal(60f, player.oxygen);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void ASoldPlaceCanBeBuiltOnAgain()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 100);
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		BuildScene.Choose(place, "Sell");
+		Run(2f);
+		Assert.Equal(75f, Singleton<Player>.GetInstance().oxygen);
+
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		Assert.IsType<ShootingBuilding>(place.building);
+		Assert.Single(BuildingsController.Instance.buildings);
+		Assert.Equal(25f, Singleton<Player>.GetInstance().oxygen);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void TheLevelsCapStopsUpgradesAtItsLevel()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 1000, config: typeof(Waves.LevelConfig_2_Larynx_Medium));   // ShootingBuilding.maxLevel = 1
+		Player player = Singleton<Player>.GetInstance();
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		BuildScene.Choose(place, "UpgradeDamage");
+		Run(1f);
+		Assert.Equal(1, place.building.level);
+		Assert.Equal(1000f - 50 - 110, player.oxygen);
+
+		BuildScene.Choose(place, "UpgradeBuilding");
+		Run(1f);
+		Assert.True(BuildScene.Button(place, "UpgradeBuilding").disabled);
+		Assert.Equal(1, place.building.level);
+		Assert.Equal(1000f - 50 - 110, player.oxygen);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void AVitamineBuildingBoostsTheBuildingsInItsRangeItsBranchRaisesOneBoostAndSellingTakesThemBack()
+	{
+		Boot();
+		PlaceController vitamine = null;
+		PlaceController place = BuildScene.LoadLevel(oxygen: 1000, extra: () => {
+			vitamine = BuildScene.Place("VitaminePlace");
+			vitamine.transform.position = new Vector3(0.15f, 0, 0);
+		});
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		Building cannon = place.building;
+
+		BuildScene.Choose(vitamine, "VitamineBuilding");
+		Run(2f);
+		Assert.Equal(0.05f, cannon.damageBonusPercents, 4);
+		Assert.Equal(0.05f, cannon.radiusBonusPercents, 4);
+		Assert.Equal(0.05f, cannon.speedBonusPercents, 4);
+
+		BuildScene.Choose(vitamine, "BuyB1");
+		Run(1f);
+		Assert.Equal(0.1f, cannon.damageBonusPercents, 4);
+		Assert.Equal(0.05f, cannon.radiusBonusPercents, 4);
+
+		BuildScene.Choose(vitamine, "Sell");
+		Run(2f);
+		Assert.Equal(0f, cannon.damageBonusPercents, 4);
+		Assert.Equal(0f, cannon.radiusBonusPercents, 4);
+		Assert.Equal(0f, cannon.speedBonusPercents, 4);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void TargetingAnotherUnitMovesTheMarkAndTheBuildingsToIt()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevelWithUnits(oxygen: 100, out HUD.UIAboutUnitPanel panel);
+		BuildScene.Choose(place, "ShootingBuilding");
+		Run(2f);
+		EnemyUnit first = BuildScene.Spawn(UnitTypes.Angina_Pro);
+		Run(0.6f);
+		EnemyUnit second = BuildScene.Spawn(UnitTypes.Angina_Pro);
+		Run(0.1f);
+		BuildScene.Tap(first.position);
+		panel.targetUnit.targetUnitButton.SimulateClick();
+
+		BuildScene.Tap(second.position);
+		Assert.Same(second, panel.selectedUnit);
+		panel.targetUnit.targetUnitButton.SimulateClick();
+
+		Assert.False(first.targetUnit.gameObject.activeSelf);
+		Assert.True(second.targetUnit.gameObject.activeSelf);
+		Assert.Same(second, BuildingsController.Instance.targetedUnit);
+		Assert.Same(second, BuildScene.TargetOf(place.building));
+		AssertNoException();
+	}
+
+	[Fact]
+	public void TheUnitPanelStaysOpenForItsTargetButtonAndClosesOnATapElsewhere()
+	{
+		Boot();
+		BuildScene.LoadLevelWithUnits(oxygen: 100, out HUD.UIAboutUnitPanel panel);
+		EnemyUnit unit = BuildScene.Spawn(UnitTypes.Angina_Pro);
+		Run(0.3f);
+		BuildScene.Tap(unit.position);
+		Run(0.5f);
+
+		tk2dUIItem target = panel.targetUnit.targetUnitButton;
+		Engine.SetMouseButton(0, true);
+		target.SimulateDown();
+		Run(0.1f);
+		Engine.SetMouseButton(0, false);
+		target.SimulateUp(true);
+		Run(0.1f);
+		Assert.True(panel.shown);
+		Assert.Same(unit, BuildingsController.Instance.targetedUnit);
+
+		BuildScene.Tap(new Vector3(-0.4f, -0.4f, 0));
+		Assert.False(panel.shown);
+		Assert.Null(panel.selectedUnit);
+		Assert.False(panel.content.activeSelf);
+		AssertNoException();
+	}
+}
