@@ -9,6 +9,20 @@ using UnityEngine;
 public class MonoSingletonFromScene<T> : MonoSingleton<T>
 {
 	/// <summary>
+	/// The scene's T, or null while no scene holding one is loaded: unlike other singletons, it is
+	/// not made on demand, since its objects come with its scene (callers test it for null).
+	/// </summary>
+	public static new T GetInstance()
+	{
+		return IsNull ? default(T) : _instance;
+	}
+
+	public static new T Instance
+	{
+		get { return GetInstance(); }
+	}
+
+	/// <summary>
 	/// Frames to wait for the scene's T before the load is reported as failed.
 	/// </summary>
 	const int maxFramesToLoad = 60;

@@ -325,7 +325,7 @@ namespace UI {
 			}
 
 			private static void OnAfterMenuLoad(System.Action _onSceneHidden) {
-				EnemyTips _tips = EnemyTips.IsNull ? null : EnemyTips.GetInstance();
+				EnemyTips _tips = EnemyTips.GetInstance();
 				if (_tips != null) {
 					_tips.Destroy();
 				}
