@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using UI;
 using UnityEngine;
 using Xunit;
 
@@ -75,4 +76,42 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected static void Run(float seconds) { Engine.RunSeconds(seconds); }
+
+	/// <summary>A new empty object under the parent.</summary>
+	protected static GameObject Child(string name, Component parent)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	/// <summary>The loading scene: LoadingController with its curtain halves, indicator, tips and play button.</summary>
+	public static void RegisterLoadingScene()
+	{
+		Engine.RegisterScene(LoadingController.sceneName, () =>
+		{
+			LoadingController loading = Make<LoadingController>("UILoading");
+			loading.content = Child("Content", loading);
+			loading.backgroundDownPart = Child("BackgroundDown", loading.content.transform).transform;
+			loading.backgroundUpPart = Child("BackgroundUp", loading.content.transform).transform;
+
+			UILoadingIndicator indicator = Make<UILoadingIndicator>("LoadingIndicator", loading.content.transform);
+			indicator.container = Child("Container", indicator);
+			indicator.content = Make<tk2dTiledSprite>("Bar", indicator.container.transform);
+			indicator.percents = Make<tk2dTextMesh>("Percents", indicator.container.transform);
+			loading.loadingIndicator = indicator;
+
+			UILoadingTips tips = Make<UILoadingTips>("Tips", loading.content.transform);
+			tips.bloodPlateSprite = Make<tk2dSprite>("BloodPlate", tips);
+			tips.tipsBackground = Make<tk2dSprite>("TipsBackground", tips);
+			tips.tipsContainer = Child("TipsContainer", tips).transform;
+			loading.tips = tips;
+
+			UILoadingPlayButton play = Make<UILoadingPlayButton>("PlayButton", loading.content.transform);
+			play.content = Child("Content", play);
+			play.stars = Child("Stars", play.content.transform).transform;
+			play.playButton = Make<tk2dUIItem>("Play", play.content.transform);
+			loading.playButton = play;
+		});
+	}
 }

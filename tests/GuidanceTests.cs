@@ -38,7 +38,7 @@ public class GuidanceTests : GameTest
 	[Fact]
 	public void WithTheLoadingScreenUpHelpWaitsForItsPlayButton()
 	{
-		GuideScene.RegisterLoading();
+		GameTest.RegisterLoadingScene();
 		GuideScene.RegisterGameAssistant();
 		Engine.RegisterScene(LevelNames.level1, () => new GameObject("Level").AddComponent<LevelConfig_1_Mouth>());
 		Boot();

@@ -110,30 +110,6 @@ static class GuideScene
 		return new tk2dSpriteAnimation { clips = new[] { clip } };
 	}
 
-	/// <summary>Scene "UILoading": the loading curtain with its two halves and its PLAY button.</summary>
-	public static void RegisterLoading()
-	{
-		Engine.RegisterScene(LoadingController.sceneName, () =>
-		{
-			LoadingController loading = new GameObject("LoadingController").AddComponent<LoadingController>();
-			loading.content = Child(loading, "Content");
-			loading.backgroundDownPart = Child(loading.content.transform, "Down").transform;
-			loading.backgroundUpPart = Child(loading.content.transform, "Up").transform;
-			loading.loadingIndicator = Child(loading.content.transform, "Indicator").AddComponent<UILoadingIndicator>();
-			loading.loadingIndicator.container = Child(loading.loadingIndicator, "Container");
-			loading.loadingIndicator.content = Child(loading.loadingIndicator.container.transform, "Bar").AddComponent<tk2dTiledSprite>();
-			loading.loadingIndicator.percents = Child(loading.loadingIndicator.container.transform, "Percents").AddComponent<tk2dTextMesh>();
-			loading.tips = Child(loading.content.transform, "Tips").AddComponent<UILoadingTips>();
-			loading.tips.tipsContainer = Child(loading.tips, "Container").transform;
-			loading.tips.tipsBackground = Child(loading.tips, "Background").AddComponent<tk2dSprite>();
-			loading.tips.bloodPlateSprite = Child(loading.tips, "Plate").AddComponent<tk2dSprite>();
-			loading.playButton = Child(loading.content.transform, "Play").AddComponent<UILoadingPlayButton>();
-			loading.playButton.content = Child(loading.playButton, "Content");
-			loading.playButton.stars = Child(loading.playButton.content.transform, "Stars").transform;
-			loading.playButton.playButton = Child(loading.playButton.content.transform, "PlayButton").AddComponent<tk2dUIItem>();
-		});
-	}
-
 	/// <summary>Scene "UIEnemyTips" (loaded with the HUD): the tip window with its texts, OK button and the enemy tip page.</summary>
 	public static void RegisterEnemyTips()
 	{

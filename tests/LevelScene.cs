@@ -74,7 +74,7 @@ public static class LevelScene
 	/// <summary>Every scene and the unit prefab, for the level named Name.</summary>
 	public static void RegisterAll()
 	{
-		Engine.RegisterScene(LoadingController.sceneName, BuildLoading);
+		GameTest.RegisterLoadingScene();
 		RegisterLevel(Name);
 		Engine.RegisterScene(HUDController.sceneName, BuildHud);
 		Engine.RegisterScene("UILevelSummary", BuildSummary);
@@ -95,33 +95,6 @@ public static class LevelScene
 		GameObject go = new GameObject(name);
 		if (parent != null) go.transform.parent = parent.transform;
 		return go.AddComponent<T>();
-	}
-
-	static void BuildLoading()
-	{
-		LoadingController loading = Add<LoadingController>("LoadingController");
-		GameObject root = loading.gameObject;
-		loading.content = Go("Content", root);
-		loading.backgroundDownPart = Go("Down", root).transform;
-		loading.backgroundUpPart = Go("Up", root).transform;
-
-		UILoadingIndicator indicator = Add<UILoadingIndicator>("Indicator", root);
-		indicator.container = Go("Container", indicator.gameObject);
-		indicator.content = indicator.container.AddComponent<tk2dTiledSprite>();
-		indicator.percents = Add<tk2dTextMesh>("Percents", indicator.gameObject);
-		loading.loadingIndicator = indicator;
-
-		UILoadingTips tips = Add<UILoadingTips>("Tips", root);
-		tips.bloodPlateSprite = Add<tk2dSprite>("Plate", tips.gameObject);
-		tips.tipsBackground = Add<tk2dSprite>("TipsBackground", tips.gameObject);
-		tips.tipsContainer = Go("TipsContainer", tips.gameObject).transform;
-		loading.tips = tips;
-
-		UILoadingPlayButton play = Add<UILoadingPlayButton>("PlayButton", root);
-		play.content = Go("Content", play.gameObject);
-		play.stars = Go("Stars", play.content).transform;
-		play.playButton = Add<tk2dUIItem>("Play", play.content);
-		loading.playButton = play;
 	}
 
 	/// <summary>The level's scene under another name, such as a difficulty's "_Medium" scene.</summary>

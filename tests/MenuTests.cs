@@ -184,36 +184,6 @@ public class MenuTests : GameTest
 		Assert.False(GameController.gamePaused);
 	}
 
-	/// <summary>The loading scene: LoadingController with its curtain halves, indicator, tips and play button.</summary>
-	static void RegisterLoadingScene()
-	{
-		Engine.RegisterScene(LoadingController.sceneName, () =>
-		{
-			LoadingController loading = Make<LoadingController>("UILoading");
-			loading.content = Child("Content", loading.transform);
-			loading.backgroundDownPart = Child("BackgroundDown", loading.content.transform).transform;
-			loading.backgroundUpPart = Child("BackgroundUp", loading.content.transform).transform;
-
-			UILoadingIndicator indicator = Make<UILoadingIndicator>("LoadingIndicator", loading.content.transform);
-			indicator.container = Child("Container", indicator.transform);
-			indicator.content = Make<tk2dTiledSprite>("Bar", indicator.container.transform);
-			indicator.percents = Make<tk2dTextMesh>("Percents", indicator.container.transform);
-			loading.loadingIndicator = indicator;
-
-			UILoadingTips tips = Make<UILoadingTips>("Tips", loading.content.transform);
-			tips.bloodPlateSprite = Make<tk2dSprite>("BloodPlate", tips);
-			tips.tipsBackground = Make<tk2dSprite>("TipsBackground", tips);
-			tips.tipsContainer = Child("TipsContainer", tips.transform).transform;
-			loading.tips = tips;
-
-			UILoadingPlayButton play = Make<UILoadingPlayButton>("PlayButton", loading.content.transform);
-			play.content = Child("Content", play.transform);
-			play.stars = Child("Stars", play.content.transform).transform;
-			play.playButton = Make<tk2dUIItem>("Play", play.content.transform);
-			loading.playButton = play;
-		});
-	}
-
 	/// <summary>The credits scene: UICredits with its content, version text and support button.</summary>
 	static void RegisterCreditsScene()
 	{
@@ -226,12 +196,5 @@ public class MenuTests : GameTest
 			credits.versionText = Make<tk2dTextMesh>("Version", credits.content.transform);
 			credits.buttons = new[] { Make<tk2dUIItem>("Support_Button", credits.content.transform) };
 		});
-	}
-
-	static GameObject Child(string name, Transform parent)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = parent;
-		return go;
 	}
 }
