@@ -33,6 +33,9 @@ public class GameStateController : MonoSingletonPersistent<GameStateController>
     
 	protected virtual void Update()
 	{
+		// The device's back button comes as the Escape key.
+		if (Input.GetKeyUp(KeyCode.Escape))
+			OnBackButtonClicked();
 	}
 
     protected virtual void OnApplicationPause(bool paused)

@@ -119,6 +119,35 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void BackKeyHidesTheCreditsAndOnTheMainMenuQuits()
+	{
+		BELRIVEXLocalization.GetInstance();
+		RegisterCreditsScene();
+		UICredits.LoadScene();
+		Run(0.2f);
+		UICredits credits = UICredits.GetInstance();
+		credits.Show();
+		Run(1);
+
+		PressBack();
+		Run(1);
+		Assert.Equal(UIAnimatedWindowStatus.Hidden, credits.status);
+		Assert.Equal(GameStateController.State.MainMenu, GameStateController.Instance.state);
+		Assert.False(Engine.QuitRequested);
+
+		PressBack();
+		Assert.True(Engine.QuitRequested);
+	}
+
+	static void PressBack()
+	{
+		Engine.SetKey(KeyCode.Escape, true);
+		Engine.RunFrame();
+		Engine.SetKey(KeyCode.Escape, false);
+		Engine.RunFrame();
+	}
+
+	[Fact]
 	public void LoadingScreenIgnoresAHideWhileClosingAndRunsItsShownCallbackOnce()
 	{
 		RegisterLoadingScene();
