@@ -26,6 +26,7 @@ public abstract class GameTest : IDisposable
 		Engine.ResourcesFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
 		Engine.PlayerPrefsFile = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".json");
 		PlayerPrefs.DeleteAll();
+		UnityEngine.Random.seed = 1;
 		ResetSingleton<Player>();
 		ResetSingleton<GameData>();
 		// The game's statics as a fresh start has them: the config chosen on the about-level screen
