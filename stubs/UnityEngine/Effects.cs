@@ -87,7 +87,6 @@ namespace UnityEngine
         [SerializeField] AnimationClip m_Clip;
         [SerializeField] bool m_PlayAutomatically = true;
         [SerializeField] WrapMode m_WrapMode;
-        [SerializeField] List<AnimationClip> m_Clips = new List<AnimationClip>();
         AnimationClip playingClip;
         float startTime;
 
@@ -95,15 +94,9 @@ namespace UnityEngine
         public bool playAutomatically { get { return m_PlayAutomatically; } set { m_PlayAutomatically = value; } }
         public WrapMode wrapMode { get { return m_WrapMode; } set { m_WrapMode = value; } }
 
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            clip.name = newName;
-            m_Clips.Add(clip);
-        }
         public AnimationClip GetClip(string name)
         {
-            if (m_Clip != null && m_Clip.name == name) return m_Clip;
-            return m_Clips.Find(c => c != null && c.name == name);
+            return m_Clip != null && m_Clip.name == name ? m_Clip : null;
         }
 
         public bool isPlaying { get { return Current != null; } }

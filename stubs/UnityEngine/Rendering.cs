@@ -52,7 +52,6 @@ namespace UnityEngine
         float startWidth = 1f, endWidth = 1f;
         Color startColor = Color.white, endColor = Color.white;
 
-        public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
         public void SetPosition(int index, Vector3 position) { positions[index] = position; }
         public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
         public void SetColors(Color start, Color end) { startColor = start; endColor = end; }

@@ -48,7 +48,6 @@ namespace UnityEngine
             Vector3 inParent = (object)parentTransform == null ? p : parentTransform.InverseTransformPoint(p);
             return Divide(Quaternion.Inverse(m_LocalRotation) * (inParent - m_LocalPosition), m_LocalScale);
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
         static Vector3 Divide(Vector3 v, Vector3 s)
         {
@@ -86,7 +85,6 @@ namespace UnityEngine
         public Transform root { get { Transform t = this; while ((object)t.parentTransform != null) t = t.parentTransform; return t; } }
         public int childCount { get { return children.Count; } }
         public int GetChildCount() { return children.Count; }
-        public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         // A child by name, or a path of names separated by '/'.

@@ -112,9 +112,6 @@ public class tk2dUIManager : MonoBehaviour
 	/// <summary>The item under a press, from its down until its release; null when none is pressed.</summary>
 	public tk2dUIItem PressedUIItem { get; internal set; }
 
-	/// <summary>The cameras whose view takes touches for the UI.</summary>
-	public static IList<tk2dUICamera> UICameras { get { return cameras.AsReadOnly(); } }
-
 	public static void RegisterCamera(tk2dUICamera cam)
 	{
 		cameras.RemoveAll(c => c == null);
