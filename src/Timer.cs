@@ -20,14 +20,22 @@ public class Timer
 	/// </summary>
 	public void Delay(float _delay, Action _onDone, Action<float> _onUpdate = null)
 	{
-		time += Time.deltaTime;
+		Count(ref time, Time.deltaTime, _delay, _onDone, _onUpdate);
+	}
+
+	/// <summary>
+	/// Delay's counting, shared with Independent.Timer, which counts real time instead.
+	/// </summary>
+	internal static void Count(ref float _time, float _step, float _delay, Action _onDone, Action<float> _onUpdate)
+	{
+		_time += _step;
 
 		if (_onUpdate != null)
-			_onUpdate(_delay > 0 ? Mathf.Clamp01(time / _delay) : 1f);
+			_onUpdate(_delay > 0 ? Mathf.Clamp01(_time / _delay) : 1f);
 
-		if (time >= _delay)
+		if (_time >= _delay)
 		{
-			time = 0;
+			_time = 0;
 			if (_onDone != null)
 				_onDone();
 		}

@@ -50,17 +50,7 @@ namespace Independent
 		/// </summary>
 		public void Delay(float _delay, Action _onDone, Action<float> _onUpdate = null)
 		{
-			time += deltaTime;
-
-			if (_onUpdate != null)
-				_onUpdate(_delay > 0 ? Mathf.Clamp01(time / _delay) : 1f);
-
-			if (time >= _delay)
-			{
-				time = 0;
-				if (_onDone != null)
-					_onDone();
-			}
+			global::Timer.Count(ref time, deltaTime, _delay, _onDone, _onUpdate);
 		}
 	}
 }
