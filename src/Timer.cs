@@ -54,10 +54,18 @@ public class Timer
 	/// <summary>
 	/// Calls _onDone once _delay seconds of game time have passed (never at once: a delay of 0
 	/// waits for the next frame). Paused time does not count. _onUpdate gets the fraction gone.
+	/// The wait belongs to the loaded scene: loading another level or the menu ends it.
 	/// </summary>
 	public static void DelayAsync(float _delay, Action _onDone, Action<float> _onUpdate = null)
 	{
-		Independent.Coroutine.GetInstance().ProcessCoroutine(Wait(_delay, _onDone, _onUpdate, false));
+		SceneWaits.GetInstance().StartCoroutine(Wait(_delay, _onDone, _onUpdate, false));
+	}
+
+	/// <summary>
+	/// Runs the game-time waits on an object of the loaded scene, not kept across loads.
+	/// </summary>
+	class SceneWaits : MonoSingleton<SceneWaits>
+	{
 	}
 
 	/// <summary>

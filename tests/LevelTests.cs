@@ -172,15 +172,16 @@ public class LevelTests : GameTest
 		AssertNoException();
 	}
 
-	// J23
+	// J23: a restart after the run is lost; the lost run's pending end never reaches the new one
 	[Fact]
 	public void RestartFromThePauseMenuLoadsTheLevelAfreshAndWaitsForPlay()
 	{
 		LoadLevel();
 		Play();
+		player.lives = 1;
 		LevelScene.Indicator.uiItem.SimulateClick();
 		Run(6f);
-		Assert.Equal(19f, player.lives);
+		Assert.Equal(0f, player.lives);
 
 		OpenPauseMenu();
 		Click(GamePaused.Instance, "Restart");
@@ -195,8 +196,9 @@ public class LevelTests : GameTest
 		Play();
 		Assert.Equal(1f, Time.timeScale);
 		LevelScene.Indicator.uiItem.SimulateClick();
-		Run(1.5f);
+		Run(3f);
 		Assert.Single(NewUnits.UnitsController.GetInstance().enemyUnits);
+		Assert.False(state.levelEnded);
 		AssertNoException();
 	}
 
@@ -222,10 +224,13 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void MenuFromThePauseMenuLeavesTheLevelForTheLevelSelect()
+	public void MenuFromThePauseMenuAfterALossLeavesTheLevelForTheLevelSelect()
 	{
 		LoadLevel();
 		Play();
+		player.lives = 1;
+		LevelScene.Indicator.uiItem.SimulateClick();
+		Run(6f);
 		OpenPauseMenu();
 
 		Click(GamePaused.Instance, "Menu");
@@ -235,6 +240,10 @@ public class LevelTests : GameTest
 		Assert.Equal("UILevelSelect", Application.loadedLevelName);
 		Assert.True(HUDController.IsNull);
 		Assert.True(Object.FindObjectOfType(typeof(LevelController)) == null);
+		// The map's windows resume the game as they close: the lost run's end stays behind.
+		GameController.Play();
+		Run(3f);
+		Assert.False(LevelStateController.GetInstance().levelEnded);
 		AssertNoException();
 	}
 
