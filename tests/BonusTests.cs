@@ -253,6 +253,21 @@ public class BonusTests : GameTest
 	}
 
 	[Fact]
+	public void HeroFightsAnEnemyThatReusesTheObjectOfOneItKilled()
+	{
+		HeroExpable hero = LoadWithBoughtHero(out BonusScene.Level level);
+		EnemyUnit killed = BonusScene.SpawnEnemy(level);
+		Run(15f);
+		float experience = hero.expTotalEarnedPoints, lives = Singleton<Player>.GetInstance().lives;
+		Assert.Same(killed, BonusScene.SpawnEnemy(level));
+		Run(15f);
+		Assert.Equal(UnitState.Dead, killed.state);
+		Assert.True(hero.expTotalEarnedPoints > experience);
+		Assert.Equal(lives, Singleton<Player>.GetInstance().lives);
+		AssertNoException();
+	}
+
+	[Fact]
 	public void DeadHeroComesBackAfterItsRespawnTime()
 	{
 		HeroExpable hero = LoadWithBoughtHero(out BonusScene.Level level);

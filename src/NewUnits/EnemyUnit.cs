@@ -638,6 +638,7 @@ namespace NewUnits
 
             allyUnitsInRadius.Clear();
             enemyUnitsInRadius.Clear();
+            attackers.Clear();
 
             lastAttackerUnit = null;
         }
