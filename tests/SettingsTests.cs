@@ -267,6 +267,35 @@ public class SettingsTests : GameTest
 		Assert.Equal(UIAnimatedWindowStatus.Hidden, UIRating.GetInstance().status);
 	}
 
+	/// <summary>The tiny level under the name of a level that asks for a review.</summary>
+	public class LevelConfig_5_Kidney : LevelConfig_Tiny { }
+
+	[Fact]
+	public void AFirstEasyWinOfAListedLevelAsksOverItsSummaryAndAnAnswerAsksNoMore()
+	{
+		ResetSingleton<WayPointPathNavigation.Path>();
+		Waves.WaveConfig.SetConfigDifficulty(typeof(LevelConfig_5_Kidney).AssemblyQualifiedName, UI.AboutLevel.UIDifficultySettings.Difficulty.Easy);
+		LevelScene.RegisterAll();
+		RegisterRatingScene();
+		Boot();
+		Run(0.5f);
+		LevelLoader.GetInstance().LoadLevelWithHUD(LevelScene.Name);
+		Run(6f);
+		LoadingController.GetInstance().playButton.playButton.SimulateClick();
+		LevelScene.Indicator.uiItem.SimulateClick();
+		Run(12f);
+		Assert.Equal(UIAnimatedWindowStatus.Shown, UIRating.GetInstance().status);
+
+		Button(UIRating.GetInstance(), "No").SimulateClick();
+		Run(1);
+		Assert.Equal(GameStateController.State.LevelSummary, GameStateController.Instance.state);
+		BELRIVEXReviewRequest.GetInstance().RequestReview("Level_7_Appendix");
+		BELRIVEXReviewRequest.GetInstance().OnShowReviewRequest();
+		Run(1.5f);
+		Assert.Equal(UIAnimatedWindowStatus.Hidden, UIRating.GetInstance().status);
+		AssertNoException();
+	}
+
 	// ---- J35 social links ----
 
 	[Fact]

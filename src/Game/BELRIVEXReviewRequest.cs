@@ -19,9 +19,9 @@ namespace Game
 
         public void RequestReview(string levelID)
         {
-            // Medium and hard level IDs never trigger a review, and a pending request is not
-            // replaced by a later level.
-            if (string.IsNullOrEmpty(levelID) || GameData.GetInstance().IsMediumOrHard(levelID) || this.shouldRequestForReview)
+            // Medium and hard level IDs never trigger a review, nor does any level once the player
+            // answered it, and a pending request is not replaced by a later level.
+            if (string.IsNullOrEmpty(levelID) || GameData.GetInstance().IsMediumOrHard(levelID) || this.shouldRequestForReview || ReviewRequest.DidRate)
             {
                 return;
             }

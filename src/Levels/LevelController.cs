@@ -200,6 +200,7 @@ namespace Levels
                    wc.name == "LevelConfig_14_Heart")
 				{
 					Game.BELRIVEXReviewRequest.Instance.RequestReview(levelName);
+					Game.BELRIVEXReviewRequest.Instance.PreloadReview();
 				}
 			}
 			if(!isLoser && !string.IsNullOrEmpty(levelName))
@@ -263,6 +264,7 @@ namespace Levels
 	        HUD.SpeedMultiplier.GetInstance().SetDefaultMultiplier();
 
 			levelSummary.Show();
+			Game.BELRIVEXReviewRequest.Instance.OnShowReviewRequest();
 		}
 
 		protected override void OnDestroy()
