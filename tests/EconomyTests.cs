@@ -490,7 +490,7 @@ public class EconomyTests : GameTest
 		return icon;
 	}
 
-	static void RegisterAlertBox()
+	internal static void RegisterAlertBox()
 	{
 		Engine.RegisterScene("UIAlertBox", () =>
 		{

@@ -151,6 +151,29 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
+	// J9: the pill warning of a late level, closed, leaves the map in the menu, so the next
+	// about-level config keeps to its menu branches.
+	[Fact]
+	public void ClosingThePillWarningReturnsToTheMenu()
+	{
+		Buildings.OxygenBuilding.stopBuilding = false;
+		EconomyTests.RegisterAlertBox();
+		OpenLevelSelect(Enumerable.Range(1, 10).Select(i => "Level_" + i).Append("Level_11_Liver").ToArray());
+		OpenAboutLevel("Level_11_Liver");
+		Click("Hard");
+		Click("Start");
+		Run(1f);
+		Assert.Equal(UIAnimatedWindowStatus.Shown, UIAlertBox.GetInstance().status);
+
+		UIAlertBox.GetInstance().buttonLeft.SimulateClick();
+		Run(1f);
+		Assert.True(GameController.isInMenu);
+		OpenAboutLevel("Level_11_Liver");
+		Click("Hard");
+		Assert.False(Buildings.OxygenBuilding.stopBuilding);
+		AssertNoException();
+	}
+
 	// ---- the scenes, as they hold their objects ----
 
 	static LevelSelectController OpenLevelSelect(params string[] levels)

@@ -43,6 +43,8 @@ namespace UI
         /// Pill text
         /// </summary>
         public tk2dTextMesh pillsText;
+
+        private GameStateController.State lastState;
         #endregion // FIELDS
 
         #region METHODS
@@ -154,6 +156,8 @@ namespace UI
 
             // The game stays paused while the alert is visible, and Hide resumes it.
             GameController.Pause();
+            // The state to restore on hide is read before switching to ResetUpgrades.
+            lastState = GameStateController.Instance.state;
             GameStateController.Instance.SetState(GameStateController.State.ResetUpgrades);
 
         }
@@ -165,9 +169,7 @@ namespace UI
         {
             base._OnHidden();
 
-            // The state always returns to Upgrades when the alert closes, whichever screen opened
-            // it.
-            GameStateController.Instance.SetState(GameStateController.State.Upgrades);
+            GameStateController.Instance.SetState(lastState);
         }
 
         /// <summary>
