@@ -167,6 +167,7 @@ public class LevelSelectTests : GameTest
 
 		UIAlertBox.GetInstance().buttonLeft.SimulateClick();
 		Run(1f);
+		Assert.Equal(GameStateController.State.LevelSelect, GameStateController.Instance.state);
 		Assert.True(GameController.isInMenu);
 		OpenAboutLevel("Level_11_Liver");
 		Click("Hard");

@@ -169,7 +169,10 @@ namespace UI
         {
             base._OnHidden();
 
-            GameStateController.Instance.SetState(lastState);
+            // Back to the state it was shown over, unless a window closed or opened beneath it
+            // has set its own meanwhile.
+            if (GameStateController.Instance.state == GameStateController.State.ResetUpgrades)
+                GameStateController.Instance.SetState(lastState);
         }
 
         /// <summary>
