@@ -112,6 +112,7 @@ public abstract class GameTest : IDisposable
 			play.content = Child("Content", play);
 			play.stars = Child("Stars", play.content.transform).transform;
 			play.playButton = Make<tk2dUIItem>("Play", play.content.transform);
+			play.content.SetActive(false);	// as the scene holds it: hidden until a level's HUD shows PLAY
 			loading.playButton = play;
 		});
 	}

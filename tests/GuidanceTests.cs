@@ -1,7 +1,6 @@
 using Levels;
 using Levels.Level6;
 using NewUnits;
-using Tips;
 using UI;
 using UI.Help;
 using UnityEngine;
@@ -50,6 +49,7 @@ public class GuidanceTests : GameTest
 		Run(2f);
 		Assert.Equal(UIAnimatedWindowStatus.Hidden, GameAssistant.Instance.status);
 
+		loading.ShowPlayButton();	// as the level's HUD does once loaded
 		loading.playButton.playButton.SimulateClick();
 		Run(1f);
 		Assert.Equal(UIAnimatedWindowStatus.Shown, GameAssistant.Instance.status);
@@ -165,28 +165,42 @@ public class GuidanceTests : GameTest
 		AssertNoException();
 	}
 
+	// J32
 	[Fact]
-	public void AnEnemysFirstSightingShowsNoTipUnderTheDefaultAllUnlimitedFlag()
+	public void AnEnemysFirstUnitShowsItsTipOnceWhichPausesTheGameUntilOK()
 	{
-		BELRIVEXLocalization.GetInstance();
-		GuideScene.UnitPrefab<Angina>("Angina");
-		GuideScene.RegisterEnemyTips();
-		Engine.RegisterScene(LevelNames.level1, () =>
-		{
-			GuideScene.LevelUnits(new Vector2(-1f, 0f));
-			GuideScene.Path(new Vector2(-1f, 0f), new Vector2(1f, 0f));
-		});
-		Application.LoadLevel(LevelNames.level1);
-		EnemyTips.LoadScene();
-		Run(0.1f);
-
-		UnitsController.GetInstance().SpawnEnemyUnit(new UnitData(UnitTypes.Angina, 0, 0, 0));
+		LevelScene.RegisterAll();
+		Boot();
+		LevelLoader.GetInstance().LoadLevelWithHUD(LevelScene.Name);
 		Run(6f);
-		Assert.True(ConfigDebug.Asset.allUnlimited);
-		Assert.Equal(UIAnimatedWindowStatus.Hidden, EnemyTips.Instance.status);
-		Assert.False(EnemyTipContent.AlreadySeen("Angina"));
-		Assert.False(GameController.gamePaused);
-		AssertNoException();
+		LoadingController.GetInstance().playButton.playButton.SimulateClick();
+		Run(0.5f);
+		bool allUnlimited = ConfigDebug.Asset.allUnlimited;
+		ConfigDebug.Asset.allUnlimited = false;	// as a saved asset may hold it
+		try
+		{
+			UnitsController.GetInstance().SpawnEnemyUnit(new UnitData(UnitTypes.Angina, 0, 0, 0));
+			Run(1f);
+			EnemyTips tips = EnemyTips.Instance;
+			Assert.Equal(UIAnimatedWindowStatus.Shown, tips.status);
+			Assert.Equal(Text("ET_Angina_Title"), tips.title.text);
+			Assert.True(GameController.gamePaused);
+
+			tips.okButton.SimulateClick();
+			Run(1f);
+			Assert.Equal(UIAnimatedWindowStatus.Hidden, tips.status);
+			Assert.False(GameController.gamePaused);
+
+			UnitsController.GetInstance().SpawnEnemyUnit(new UnitData(UnitTypes.Angina, 0, 0, 0));
+			Run(6f);
+			Assert.Equal(UIAnimatedWindowStatus.Hidden, tips.status);
+			Assert.False(GameController.gamePaused);
+			AssertNoException();
+		}
+		finally
+		{
+			ConfigDebug.Asset.allUnlimited = allUnlimited;
+		}
 	}
 
 	[Fact]

@@ -79,7 +79,7 @@ public static class LevelScene
 		Engine.RegisterScene(HUDController.sceneName, BuildHud);
 		Engine.RegisterScene("UILevelSummary", BuildSummary);
 		Engine.RegisterScene("UIGamePaused", BuildPaused);
-		Engine.RegisterScene("UIEnemyTips", BuildEnemyTips);
+		GuideScene.RegisterEnemyTips();
 		RegisterUnit("Angina");
 	}
 
@@ -194,17 +194,6 @@ public static class LevelScene
 		paused.content = Go("Content", paused.gameObject);
 		paused.title = Add<tk2dTextMesh>("Title", paused.content);
 		paused.buttons = new[] { "Resume", "Restart", "Menu" }.Select(n => Add<tk2dUIItem>(n, paused.content)).ToArray();
-	}
-
-	/// <summary>The enemy tips window, without tip contents: no tip shows.</summary>
-	static void BuildEnemyTips()
-	{
-		EnemyTips tips = Add<EnemyTips>("EnemyTips");
-		tips.content = Go("Content", tips.gameObject);
-		tips.tips = new Tips.TipContentBase[0];
-		tips.title = Add<tk2dTextMesh>("Title", tips.content);
-		tips.description = Add<tk2dTextMesh>("Description", tips.content);
-		tips.okButton = Add<tk2dUIItem>("OKButton", tips.content);
 	}
 
 	/// <summary>The prefab "Units/name": the unit with one skin level (AI radii and a health bar).</summary>

@@ -10,30 +10,26 @@ using Assert = Xunit.Assert;
 
 public class MenuTests : GameTest
 {
+	// J2
 	[Fact]
 	public void LoadingScreenShowsHidesAndItsPlayButtonStartsTheGame()
 	{
-		RegisterLoadingScene();
+		LevelScene.RegisterAll();
 		Engine.RegisterResource("UI/Menu/LoadingTips/LT_Health_Money", new GameObject("LT_Health_Money"));
 		Boot();
 		Run(0.2f);
 		LoadingController loading = LoadingController.GetInstance();
-		bool loaded = false, hidden = false, started = false;
+		bool hidden = false, started = false;
 
-		LevelLoader.GetInstance().LoadScene(() => loaded = true);
-		Run(0.5f);
+		LevelLoader.GetInstance().LoadLevelWithHUD(LevelScene.Name);
+		Run(1.5f);
 		Assert.True(loading.content.activeSelf);
-		Assert.False(loaded);
-		Run(1);
-		Assert.True(loaded);
-
-		loading.SetLoadingActive(true);
-		loading.SetLoadingPercents(0.5f);
-		Assert.Equal("50%", loading.loadingIndicator.percents.text);
-		loading.ShowRandomTip();
+		Assert.Equal("20%", loading.loadingIndicator.percents.text);
 		Assert.Equal("LT_Health_Money(Clone)", loading.tips.tipsContainer.Cast<Transform>().Single().name);
-		GameController.Pause();
-		loading.ShowPlayButton();
+		Assert.False(loading.playButton.content.activeSelf);	// the level is still loading
+		Run(4);
+		Assert.True(loading.playButton.content.activeSelf);
+		Assert.True(GameController.gamePaused);
 
 		loading.OnHidden = () => hidden = true;
 		loading.OnGameStarted = () => started = true;
