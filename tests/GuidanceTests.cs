@@ -171,9 +171,7 @@ public class GuidanceTests : GameTest
 	{
 		LevelScene.RegisterAll();
 		Boot();
-		LevelLoader.GetInstance().LoadLevelWithHUD(LevelScene.Name);
-		Run(6f);
-		LoadingController.GetInstance().playButton.playButton.SimulateClick();
+		LevelScene.LoadAndPlay();
 		Run(0.5f);
 		bool allUnlimited = ConfigDebug.Asset.allUnlimited;
 		ConfigDebug.Asset.allUnlimited = false;	// as a saved asset may hold it

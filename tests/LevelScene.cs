@@ -71,6 +71,14 @@ public static class LevelScene
 
 	public static WaveIndicator Indicator { get { return Object.FindObjectOfType(typeof(WaveIndicator)) as WaveIndicator; } }
 
+	/// <summary>Loads the level as the level select does behind its gate, and presses PLAY.</summary>
+	public static void LoadAndPlay()
+	{
+		LevelLoader.GetInstance().LoadLevelWithHUD(Name);
+		Engine.RunSeconds(6f);
+		LoadingController.GetInstance().playButton.playButton.SimulateClick();
+	}
+
 	/// <summary>Every scene and the unit prefab, for the level named Name.</summary>
 	public static void RegisterAll()
 	{

@@ -279,9 +279,7 @@ public class SettingsTests : GameTest
 		RegisterRatingScene();
 		Boot();
 		Run(0.5f);
-		LevelLoader.GetInstance().LoadLevelWithHUD(LevelScene.Name);
-		Run(6f);
-		LoadingController.GetInstance().playButton.playButton.SimulateClick();
+		LevelScene.LoadAndPlay();
 		LevelScene.Indicator.uiItem.SimulateClick();
 		Run(12f);
 		Assert.Equal(UIAnimatedWindowStatus.Shown, UIRating.GetInstance().status);
