@@ -302,7 +302,7 @@ namespace Bonuses
             {
                 if (building == null)
                 {
-                    return;
+                    continue;
                 }
 
                 building.adrenaline.AddBonus(percentBonus);
