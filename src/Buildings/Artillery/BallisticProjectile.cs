@@ -189,9 +189,9 @@ namespace Buildings.Artillery
 
 					_currPosition.z = _projectileDepth;
 
-					// The hit happens when the timer divided by 30 reaches flightTime, e.g. 45 for
-					// 1.5 seconds, not at the step count AddForce aimed for.
-					if (_flightingTimer / 30 >= flightTime)
+					// The hit happens when the timer reaches the step count AddForce aimed for,
+					// e.g. 75 for 1.5 seconds at a 0.02 step.
+					if (_flightingTimer >= flightTime * Mathf.Ceil(1 / fixedDeltaTime))
 					{
 						// OnHit runs before Explode, while position is still the impact point.
 						if(OnHit != null)
@@ -325,15 +325,13 @@ namespace Buildings.Artillery
 		
 		protected virtual void Explode()
 		{
-			// Without explosion particles the shell never explodes or deactivates.
-			if (this.explosionParticles == null)
-				return;
-			
+			// Without explosion particles the shell still explodes and deactivates on the next step.
 			this.StopEmittingFlames();
 			
 			this.RotateSprite(0);
 			this.SetActive(false);
-			this.explosionParticles.Play();
+			if (this.explosionParticles != null)
+				this.explosionParticles.Play();
 			this._exploding = true;
 			
 			this.explodeSound.PlayRandom();
@@ -341,9 +339,6 @@ namespace Buildings.Artillery
 		
 		protected virtual void OnExploded()
 		{
-			if (this.explosionParticles == null)
-				return;
-			
 			_chargingStarted = false;
 			Deactivate();
 		}
