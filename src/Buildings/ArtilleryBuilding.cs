@@ -753,7 +753,7 @@ namespace Buildings {
             for (int i = 0; i < _units.Count; i++) {
                 var _unit = _units[i];
                 if (_unit == null)
-                    return;
+                    continue;
 
                 var _distToUnitFromHitPoint = Vector2.Distance(_unit.position.ToVector2(), _projectile.position.ToVector2());
                 if (_distToUnitFromHitPoint <= _projectile.hitRadius) {
