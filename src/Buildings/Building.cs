@@ -552,17 +552,15 @@ namespace Buildings {
             placeController.SetAdrenalineGlowActive(false);
 
             var _sellPS = placeController.sellBuildingParticleSystem;
-            // With no sell particle system this stops early. The control handlers are never
-            // unsubscribed, OnRemoveBuilding never runs, and beingSold stays true.
-            if(_sellPS == null)
-                yield break;
-            
-            _sellPS.Play();
+            // With no sell particle system the building is removed without waiting.
+            if(_sellPS != null) {
+                _sellPS.Play();
 
-            // Removal waits until the particle system is 90% through its duration. With a 2 s
-            // duration, that is 1.8 s.
-            while(_sellPS.time < (_sellPS.duration - _sellPS.duration * 0.1f))
-                yield return null;
+                // Removal waits until the particle system is 90% through its duration. With a 2 s
+                // duration, that is 1.8 s.
+                while(_sellPS.time < (_sellPS.duration - _sellPS.duration * 0.1f))
+                    yield return null;
+            }
 
             controls.OnShow -= OnControlsShow;
             controls.OnShown -= OnControlsShown;
