@@ -70,16 +70,23 @@ namespace Buildings
         }
 
         /// <summary>
-        /// Every early exit leaves loadingBuilding true, because it is reset only on success.
+        /// loadingBuilding, and the place's own, are reset on success and on every early exit.
         /// </summary>
         private IEnumerator LoadBuildingWorker(PlaceController _placeController, string _prefabPath, Transform _parent, System.Action<Building> _onLoaded)
         {
             if (_placeController == null)
+            {
+                loadingBuilding = false;
                 yield break;
+            }
 
             ParticleSystem _buyBuildingPS = _placeController.buyBuildingParticleSystem;
             if (_buyBuildingPS == null)
+            {
+                loadingBuilding = false;
+                _placeController.loadingBuilding = false;
                 yield break;
+            }
 
             sound.Play("SND_Build_Building");
 
@@ -95,6 +102,8 @@ namespace Buildings
             if (_building == null)
             {
                 Debug.LogError("Error, " + _prefabPath + " not found!");
+                loadingBuilding = false;
+                _placeController.loadingBuilding = false;
                 yield break;
             }
 
