@@ -50,6 +50,7 @@ public class PlaceController : MonoBehaviourAG
     public Building building {get;set;}
     public bool loadingBuilding {get;set;}
     private BuildingsController _buildingController;
+    private bool colliderScaled;
     public static float salePercents{private get;set;}
     public tk2dSprite buildingRadiusSprite;
 
@@ -235,7 +236,8 @@ public class PlaceController : MonoBehaviourAG
 
     private void ScaleColliderByDPI() {
         var boxCollider = collider as BoxCollider;
-        if(boxCollider == null)return;
+        if(boxCollider == null || colliderScaled)return;
+        colliderScaled = true;
 
         // Clamped so high-DPI screens enlarge the tap area by at most 40 percent and low-DPI
         // screens never shrink it.
@@ -410,8 +412,8 @@ public class PlaceController : MonoBehaviourAG
 
                 building.prebuilt = true;
 
-                // Prebuilt buildings get bonuses again each time upgrades are used, since they
-                // never pass through LoadBuilding; each call adds bonus once more.
+                // Prebuilt buildings get bonuses when upgrades are used, since they never pass
+                // through LoadBuilding; UseUpgrades drops its handlers after one call.
                 Upgrades.UpgradesController.GetInstance().OnUpgradesUsed += () => {
                     ApplyBonusesOnBuilding(building);
                 };
