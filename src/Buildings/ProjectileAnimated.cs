@@ -5,6 +5,8 @@ namespace Buildings {
 	public class ProjectileAnimated : ProjectileBase {
 		public tk2dSpriteAnimator projectile { get; private set; }
 
+		private int fadeOutToken;
+
 		protected override void Awake()
 		{
 			Assert.IsAssigned(base.projectile);
@@ -20,6 +22,7 @@ namespace Buildings {
 
 		public void Shoot(EnemyUnit _unitToAttack, float _damage, float _scale)
 		{
+			fadeOutToken++;
 			// Fades in over 0.1 seconds before the real shot, so the hit starts after the fade.
 			Ease.GetInstance().Alpha(0, 1, 0.1f, EaseType.Out, (t) => {
 				SetAlpha(t);
@@ -35,6 +38,7 @@ namespace Buildings {
 
 		public override void Shoot(EnemyUnit _unitToAttack, float _damage)
 		{
+			fadeOutToken++;
 			base.Shoot(_unitToAttack, _damage);
 		}
 
@@ -44,7 +48,11 @@ namespace Buildings {
 			move = false;
 
 			// Fades out over 0.2 seconds, then resets the local position and hides the projectile.
-			Ease.GetInstance().Alpha(1, 0, 0.2f, EaseType.Out, SetAlpha, () => {
+			int token = ++fadeOutToken;
+			Ease.GetInstance().Alpha(1, 0, 0.2f, EaseType.Out, (a) => {
+				if (token == fadeOutToken) SetAlpha(a);
+			}, () => {
+				if (token != fadeOutToken) return;
 				projectileLocalPosition = Vector3.zero;
 				SetActive(false);
 			}, false);
