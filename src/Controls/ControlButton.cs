@@ -434,7 +434,7 @@ namespace Controls
 			// icon saved before lock, inactive or end.
 			SetIcon(oldIcon == null ? _initIconName : oldIcon);
 
-			SetInfoToShow(infoTableContent);
+			currInfoTableContent = infoTableContent;
 
 			disabled = false;
 			inactive = false;
@@ -513,7 +513,7 @@ namespace Controls
 
 		public void StoreIcon()
 		{
-			if (icon == upgradeAcceptID) {
+			if (icon == upgradeAcceptID || inactive) {
 				return;
 			}
 
