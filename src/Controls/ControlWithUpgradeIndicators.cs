@@ -21,7 +21,7 @@ namespace Controls
 
 		/// <summary>
 		/// level is capped at the indicator count. Example: with 3 indicators it goes 1, 2, 3 and
-		/// then stops. Ids start at 0, so after level 1 both ids 0 and 1 are shown.
+		/// then stops. Ids start at 0, so after level 1 only id 0 is shown.
 		/// </summary>
 		public void IncreaseLevel()
 		{
@@ -31,7 +31,7 @@ namespace Controls
 				Debug.Log("indicator on level " + level);
 
 				OnIndicator((_id, _indicator) => {
-					if(_id <= (level)) {
+					if(_id < (level)) {
 						_indicator.gameObject.SetActive(true);
 					} else {
 						_indicator.gameObject.SetActive(false);
