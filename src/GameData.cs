@@ -196,9 +196,12 @@ public class GameData : Singleton<GameData>
         }
 
         var prevLevelPillsCount = data.GetNumPillsInDifficulty(_difficulty);
-        // The new count is stored even when it is lower, but the player is only credited for
+        // The new count is stored only when it is higher, and the player is only credited for
         // gains. Example: 2 stored, 5 earned, so 3 are added.
-        data.SetNumPillsInDifficulty(_difficulty, _numPills);
+        if (_numPills > prevLevelPillsCount)
+        {
+            data.SetNumPillsInDifficulty(_difficulty, _numPills);
+        }
 
         if (_numPills > prevLevelPillsCount)
         {
