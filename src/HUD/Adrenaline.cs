@@ -63,7 +63,7 @@ namespace HUD
 						for (int i = 0; i < allBuildings.Count; ++i)
 						{
 							Building building = allBuildings[i];
-							if (building == null) continue;
+							if (building == null || !_buildingsWithAppliedAdrenaline.Contains(building)) continue;
 
 							building.adrenaline.RemoveBonus(0.5f);
 							building.adrenaline.SetForcedByBonus(false);
