@@ -132,8 +132,8 @@ namespace InfoTables
                     posWithOffset = pos + new Vector3(-_infoTableSize.x, 0, _infoTableSize.z);
                     break;
                 case InfoContainer.Anchor.UpperCenter:
-                    // Centre anchors shift by half the y size, not the x size.
-                    posWithOffset = pos + new Vector3(-_infoTableSize.y * 0.5f, 0, _infoTableSize.z);
+                    // Centre anchors shift by half the x size.
+                    posWithOffset = pos + new Vector3(-_infoTableSize.x * 0.5f, 0, _infoTableSize.z);
                     break;
                 case InfoContainer.Anchor.LowerLeft:
                     posWithOffset = pos + new Vector3(0, _infoTableSize.y, _infoTableSize.z);
@@ -142,7 +142,7 @@ namespace InfoTables
                     posWithOffset = pos + new Vector3(-_infoTableSize.x, _infoTableSize.y, _infoTableSize.z);
                     break;
                 case InfoContainer.Anchor.LowerCenter:
-                    posWithOffset = pos + new Vector3(-_infoTableSize.y * 0.5f, _infoTableSize.y, _infoTableSize.z);
+                    posWithOffset = pos + new Vector3(-_infoTableSize.x * 0.5f, _infoTableSize.y, _infoTableSize.z);
                     break;
             }
             return posWithOffset;
@@ -159,6 +159,7 @@ namespace InfoTables
             _contentOffset = _marginFromTop - descHeight - _padding.y;
             _iconContentOffset = 0;
             _lastAddedIconSize = 0;
+            _lastWereIconAdded = false;
 
             // Example: with an initial height of 0.5 and a description 0.45 high, bgHeight is 0.6,
             // bgMul is 1.2 and the background y grows by that factor.
