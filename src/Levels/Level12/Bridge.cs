@@ -127,9 +127,9 @@ namespace Levels.Level12 {
                     {
                         continue;
                     }
-                    // CheckSphere matches any collider, not only the bridge, so every enemy
-                    // overlapping something is killed.
-                    bool withinRange = Physics.CheckSphere(enemy.position, enemy.fightRadius);
+                    // Only enemies whose fight radius overlaps the bridge's own collider are
+                    // killed.
+                    bool withinRange = System.Array.IndexOf(Physics.OverlapSphere(enemy.position, enemy.fightRadius), meshCollider) >= 0;
                     if (withinRange)
                     {
                         enemy.KillSilently();
