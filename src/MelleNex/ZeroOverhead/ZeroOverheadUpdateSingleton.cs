@@ -276,6 +276,19 @@ namespace MelleNex.ZeroOverhead
         public void Stop()
         {
             StopAllCoroutines();
+            updateRunning = false;
+            fixedUpdateRunning = false;
+        }
+
+        protected virtual void OnEnable()
+        {
+            StartUpdate();
+            StartFixedUpdate();
+        }
+
+        protected virtual void OnDisable()
+        {
+            Stop();
         }
 
         protected override void OnDestroy()
