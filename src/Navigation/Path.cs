@@ -195,7 +195,7 @@ namespace Navigation
 				}
 				num2 += this.path[j].distanceToChild;
 			}
-			if (num > num2)
+			if (_to < _from)
 			{
 				for (int k = _from - 1; k > _to; k--)
 				{
