@@ -96,7 +96,7 @@ namespace NewUnits
         {
             base.Man_Update();
 
-            if (Input.GetKeyUp(KeyCode.Space))
+            if (Debug.isDebugBuild && Input.GetKeyUp(KeyCode.Space))
             {
                 Kill();
             }

@@ -5,6 +5,9 @@ namespace UnityEngine
 {
     public static class Debug
     {
+        // The host plays a release player: no editor, no development build.
+        public static bool isDebugBuild { get { return false; } }
+
         static string Text(object message) { return message == null ? "Null" : message.ToString(); }
 
         public static void Log(object message) { Console.WriteLine(Text(message)); }
