@@ -143,7 +143,7 @@ namespace NewUnits
 
         public override void OnDeath()
         {
-            // On death, an ally's shield is hidden only when no other Cholesterol still covers it.
+            // On death, an ally's shield, hit scale and speed are reset only when no other Cholesterol still covers it.
             // This runs before base.OnDeath.
             if (allyUnitsInRadius != null && allyUnitsInRadius.Count > 0)
             {
@@ -158,6 +158,8 @@ namespace NewUnits
                     {
                         continue;
                     }
+                    allyUnitInRadius.hitScale = 1f;
+                    allyUnitInRadius.speed = allyUnitInRadius.initSpeed;
                     allyUnitInRadius.SetShieldActive(false);
                 }
             }
