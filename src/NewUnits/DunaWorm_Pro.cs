@@ -32,9 +32,8 @@ namespace NewUnits
             lives = Global.Config.Units.DunaWorm_Pro.lives;
             attack = Global.Config.Units.DunaWorm_Pro.attack;
             defense = Global.Config.Units.DunaWorm_Pro.defense;
-            // teleportWeight comes from the DunaWorm entry, not DunaWorm_Pro, unlike every other
-            // stat here.
-            teleportWeight = Global.Config.Units.DunaWorm.teleportWeight;
+            // teleportWeight comes from the DunaWorm_Pro entry, like every other stat here.
+            teleportWeight = Global.Config.Units.DunaWorm_Pro.teleportWeight;
             speed = Global.Config.Units.DunaWorm_Pro.speed;
             oxygenAddition = Global.Config.Units.DunaWorm_Pro.oxygenAddition;
             livesAttack = Global.Config.Units.DunaWorm_Pro.livesAttack;
