@@ -45,11 +45,13 @@ namespace NewUnits
       base.Man_Update();
       Heal();
 
+#if UNITY_EDITOR
       // Pressing A kills this unit outright, every frame it is checked.
       if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.A))
       {
         Kill();
       }
+#endif
     }
     #endregion
 
