@@ -1080,10 +1080,12 @@ namespace NewUnits
         }
 
         public void OnTargeted() {
+            if (healthIndicator == null) { return; }
             healthIndicator.SetTargetUnitSpriteActive(true);
         }
 
         public void OnUnTargeted() {
+            if (healthIndicator == null) { return; }
             healthIndicator.SetTargetUnitSpriteActive(false);
         }
 
