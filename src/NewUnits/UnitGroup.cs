@@ -179,7 +179,8 @@ namespace NewUnits
             }
 
             // Reparenting happens before a free slot is searched for. If all slots are full, the
-            // unit stays parented here and the method returns false.
+            // unit is returned to its previous parent and the method returns false.
+            var previousParent = _unit.transform.parent;
             _unit.transform.parent = unitsContainer;
             _unit.localScale = Vector3.one;
 
@@ -206,6 +207,7 @@ namespace NewUnits
                 }
             }
 
+            _unit.transform.parent = previousParent;
             return false;
         }
 
