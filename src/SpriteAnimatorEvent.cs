@@ -92,7 +92,10 @@ public class SpriteAnimatorEvent : MonoBehaviourAG
             }
         }
 
-        animation.ClipFps = _initFPS * _normalizedSpeed;
+        if (animation != null && _initFPS >= 0)
+        {
+            animation.ClipFps = _initFPS * _normalizedSpeed;
+        }
     }
 
     /// <summary>
