@@ -69,11 +69,12 @@ namespace Tips
 			
 			int spriteId = thumbnailSprite.GetSpriteIdByName(_tipName + "_Thumbnail", -1);
 			
-			// -1 means no thumbnail exists; the sprite is then hidden, and nothing here shows it
-			// again for later tips.
+			// -1 means no thumbnail exists; the sprite is then hidden, and shown again for later
+			// tips that have one.
 			if (spriteId != -1)
 			{
 				thumbnailSprite.spriteId = spriteId;
+				thumbnailSprite.SetActive(true);
 			}
 			else
 			{
