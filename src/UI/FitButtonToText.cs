@@ -30,6 +30,7 @@ namespace UI
         private bool _localized = false;
         private string _lastText;
         private bool _lastUppercase;
+        private string _appliedFallbackText;
 
         // Properties.
         protected BELRIVEXLocalization localization { get { return MonoSingleton<BELRIVEXLocalization>.Instance; } }
@@ -49,7 +50,7 @@ namespace UI
             if (string.IsNullOrEmpty(localizationID))
             {
                 if (useFallbackText)
-                    SetText(fallbackText);
+                    UpdateFallbackText();
             }
             else
             {
@@ -147,6 +148,9 @@ namespace UI
             if (uppercase)
                 text = text.ToUpper();
 
+            // A text set by a caller, even before Awake, takes the fallback's place.
+            _appliedFallbackText = fallbackText;
+
             // This stores the old text, not the new one, so Update sees a difference on the next
             // frame and calls RefreshButton.
             _lastText = buttonText.text;
@@ -161,8 +165,9 @@ namespace UI
         {
             if (useFallbackText && !_localized)
             {
-                // The fallback text is re-applied each frame until a localization succeeds.
-                if (buttonText.text != fallbackText)
+                // The fallback text is applied whenever it changes, until a localization succeeds
+                // or a caller sets its own text.
+                if (_appliedFallbackText != fallbackText)
                     SetText(fallbackText);
             }
         }
