@@ -116,6 +116,10 @@ namespace UI
 				if (_upgradesMenu!=null) {
 					_upgradesMenu.Destroy();
 				}
+
+				if (_onSceneHidden!=null) {
+					_onSceneHidden();
+				}
 			} );
 		}
 
