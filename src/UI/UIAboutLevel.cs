@@ -176,7 +176,8 @@ namespace AboutLevel
                     var deactivableButton = _item.GetComponent<UIDeactivableButton>();
                     if (deactivableButton != null && !deactivableButton.isDeactivated)
                     {
-                        Debug.Log(player.totalPills + " < " + _currentWaveConfig.recommendedPillForLevel);
+                        if (_currentWaveConfig != null)
+                            Debug.Log(player.totalPills + " < " + _currentWaveConfig.recommendedPillForLevel);
                         // The upgrade notice takes precedence over the pill warning, so a player
                         // who can afford an upgrade never sees the pill shortage alert.
                         if (upgradesMenu.canBuyAnyUpgrade)
@@ -199,7 +200,7 @@ namespace AboutLevel
                             alertBox.SetButtonRightText("IN_NoticeMessage_Upgrade_Continue");
                             alertBox.HideRecommendedPills();
                             alertBox.Show();
-                        } else if (_currSelectedSelector != null && (_currSelectedSelector.id + 1) > 7
+                        } else if (_currSelectedSelector != null && _currentWaveConfig != null && (_currSelectedSelector.id + 1) > 7
                             && player.totalPills < _currentWaveConfig.recommendedPillForLevel)
                         {
                             alertBox.OnButtonLeftClicked = () => { Hide(); };
