@@ -48,14 +48,18 @@ public class UIIconWithText : MonoBehaviourAG {
                 _cachedMeshFilters = GetComponentsInChildren<MeshFilter>();
             }
                         
-            // Mesh bounds are in each mesh's own space and are merged unchanged with a position,
-            // so the box mixes spaces.
-            resultBounds.center = position;
+            // Mesh bounds are in each mesh's own space, so their corners are carried into this
+            // object's local space before merging.
+            resultBounds.center = Vector3.zero;
             resultBounds.extents = Vector3.zero;
 
             foreach(MeshFilter meshFilter in _cachedMeshFilters) {
                 if(meshFilter == null) continue;                
-                resultBounds.Encapsulate(meshFilter.sharedMesh.bounds);
+                Bounds meshBounds = meshFilter.sharedMesh.bounds;
+                for(int i = 0; i < 8; i++) {
+                    Vector3 corner = meshBounds.center + Vector3.Scale(meshBounds.extents, new Vector3((i & 1) == 0 ? -1f : 1f, (i & 2) == 0 ? -1f : 1f, (i & 4) == 0 ? -1f : 1f));
+                    resultBounds.Encapsulate(transform.InverseTransformPoint(meshFilter.transform.TransformPoint(corner)));
+                }
             }
             
             return resultBounds;
