@@ -37,7 +37,7 @@ namespace Waves
 			}
 		};
 
-		private int _pathIndex;
+		private int _pathIndex = -1;
 		private float _timeMove;
 		private List<UnitData> _unitData = new List<UnitData>();
 		private RandomPathIndexStruct _randomPathIndex = new RandomPathIndexStruct(0, 0, false);
