@@ -102,15 +102,15 @@ namespace Waves
 				return;
 			}
 
-			// Stops at the first indicator with no nearby path start, leaving later indicators
-			// unbound and the launcher unregistered.
+			// Skips any indicator with no nearby path start; the others are still bound and the
+			// launcher is still registered.
 			for (int i = 0; i < waveIndicators.Length; i++) {
 				WaveIndicator indicator = waveIndicators[i];
 				if (indicator != null) {
 					var pathStart = WayPointPathNavigation.Path.GetInstance().GetNodeByTypeCloseToPoint(WayPointPathNavigation.PathNode.NodeType.Start, indicator.position); 
 					if (pathStart == null) {
 						Debug.LogWarning("Unable find close path start to WaveIndicator!");
-						return;
+						continue;
 					}
 
 					indicator.OnNextWaveCalled += OnNextWaveClicked;
@@ -302,9 +302,9 @@ namespace Waves
 
 			if (!WayPointPathNavigation.PathDirectionsController.IsNull) {
 				WayPointPathNavigation.PathDirectionsController.GetInstance().HideDirections();
-
-				waveController.OnFirstWaveLaunched();
 			}
+
+			waveController.OnFirstWaveLaunched();
 		}
 
 		protected virtual void OnWaveLaunchStarted(WaveData _wave)
