@@ -101,7 +101,7 @@ namespace WayPointPathNavigation
 
             var container = new PathContainer(start, goal, _pathPartId, _from, _to);
 
-            if (!_useCache)
+            if (_useCache)
             {
                 var cachedContainer = LookupCache(container);
 
@@ -264,7 +264,7 @@ namespace WayPointPathNavigation
                 // reopened later.
                 _closed[current] = true;
             }
-            return true;
+            return start == goal || goal.previous != null;
         }
         #endregion
 
@@ -510,7 +510,7 @@ namespace WayPointPathNavigation
 
                 var container = FindPath(pathStart, node, _pathPartId);
 
-                if (container.nodes.Count < 1)
+                if (container == null || container.nodes.Count < 1)
                     continue;
 
                 if (bestContainer == null || container.nodes.Count < bestContainer.nodes.Count)
@@ -846,19 +846,19 @@ namespace WayPointPathNavigation
 
 
         /// <summary>
-        /// The fields are summed rather than chained, so the result does not depend on field order.
-        /// Swapping start and goal, or from and to, gives the same value. Start and goal must not
+        /// The fields are chained rather than summed, so the result depends on field order.
+        /// Swapping start and goal, or from and to, gives a different value. Start and goal must not
         /// be null here.
         /// </summary>
         public override int GetHashCode()
         {
             int hashCode = 757602046;
 
-            hashCode += 31 * start.GetHashCode();
-            hashCode += 31 * goal.GetHashCode();
-            hashCode += 31 * fromPosition.GetHashCode();
-            hashCode += 31 * toPosition.GetHashCode();
-            hashCode += 31 * pathId.GetHashCode();
+            hashCode = unchecked(hashCode * 31 + start.GetHashCode());
+            hashCode = unchecked(hashCode * 31 + goal.GetHashCode());
+            hashCode = unchecked(hashCode * 31 + fromPosition.GetHashCode());
+            hashCode = unchecked(hashCode * 31 + toPosition.GetHashCode());
+            hashCode = unchecked(hashCode * 31 + pathId.GetHashCode());
             return hashCode;
         }
 
