@@ -311,7 +311,7 @@ namespace Buildings {
 
         void UpdateOxygenAddition()
         {
-            if (oxygenEffect != null && Input.GetKeyUp(KeyCode.A))
+            if (oxygenEffect != null && Debug.isDebugBuild && Input.GetKeyUp(KeyCode.A))
             {
                 oxygenEffect.Play(30);
             }

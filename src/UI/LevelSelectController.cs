@@ -197,7 +197,7 @@ namespace UI {
 			
 			void Update() {
 				// Delete player prefs from level select
-				if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.R)) {
+				if (UnityEngine.Debug.isDebugBuild && UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.R)) {
 					UnityEngine.PlayerPrefs.DeleteAll();
 				}
 			}

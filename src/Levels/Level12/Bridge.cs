@@ -66,7 +66,7 @@ namespace Levels.Level12 {
         {
             base.Man_Update();
             //debug
-            if (lives <= 0 || Input.GetKeyUp(KeyCode.A))
+            if (lives <= 0 || Debug.isDebugBuild && Input.GetKeyUp(KeyCode.A))
             {
                 Destroy();
             }

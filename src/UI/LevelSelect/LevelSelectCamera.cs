@@ -23,7 +23,7 @@ namespace UI.LevelSelect
 		{
 			base.Update();
 
-			if (Input.GetKeyUp(KeyCode.Space))
+			if (Debug.isDebugBuild && Input.GetKeyUp(KeyCode.Space))
 				FocusOnPosition(new Vector2(1.108555f, -0.009894431f));
 		}
 		
