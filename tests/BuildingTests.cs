@@ -280,6 +280,43 @@ public class BuildingTests : GameTest
 	}
 
 	[Fact]
+	public void AnArtilleryShellHitsOnceWhenItsFlightTimeIsUpAndIsReadyAgain()
+	{
+		Buildings.Artillery.Level1 shell = null;
+		Engine.RegisterScene("Shell", () =>
+		{
+			new GameObject("BuildingsController").AddComponent<BuildingsController>();
+			GameObject go = new GameObject("Shell");
+			go.SetActive(false);	// wired before Awake, as the prefab holds it
+			shell = go.AddComponent<Buildings.Artillery.Level1>();
+			shell.spawn = Child("Spawn", go.transform).transform;
+			GameObject sprite = Child("Projectile", go.transform);
+			shell.projectileTransform = sprite.transform;
+			shell.projectileSprite = sprite.AddComponent<tk2dSprite>();
+			ParticleSystem explosion = Child("Explosion", go.transform).AddComponent<ParticleSystem>();
+			explosion.duration = 0.5f;
+			explosion.loop = false;
+			explosion.playOnAwake = false;
+			shell.explosionParticles = explosion;
+			go.SetActive(true);
+		});
+		Application.LoadLevel("Shell");
+		Engine.RunFrame();
+		int hits = 0;
+		shell.OnHit = _ => hits++;
+
+		shell.Shoot(null);
+		Run(1.3f);
+		Assert.Equal(0, hits);	// its flight time is 1.5 s
+		Run(0.4f);
+		Assert.Equal(1, hits);
+		Run(3f);
+		Assert.Equal(1, hits);
+		Assert.False(shell.shooting);
+		AssertNoException();
+	}
+
+	[Fact]
 	public void TargetingAnotherUnitMovesTheMarkAndTheBuildingsToIt()
 	{
 		Boot();

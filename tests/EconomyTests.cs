@@ -36,9 +36,11 @@ public class EconomyTests : GameTest
 		Assert.Equal(2, Player.GetInstance().pills);
 		Assert.False(level2.bought);
 
-		// Reset asks first; Yes returns every upgrade and its pills.
+		// Reset asks first, its buttons reading the texts it set; Yes returns every upgrade and its pills.
 		menu.cancelButton.SimulateClick();
 		Run(1f);
+		Assert.Equal("No", UIAlertBox.GetInstance().buttonLeftText.buttonText.text);
+		Assert.Equal("Yes", UIAlertBox.GetInstance().buttonRightText.buttonText.text);
 		UIAlertBox.GetInstance().buttonRight.SimulateClick();
 		Run(1f);
 		Assert.Equal(4, Player.GetInstance().pills);
@@ -265,9 +267,13 @@ public class EconomyTests : GameTest
 		Assert.Equal(UI.AboutLevel.UIDifficultySettings.Difficulty.Medium, data.GetLevelCompletedDifficulty("Level_3"));
 		Assert.Equal(2, data.GetLevelPillsCount("Level_3", UI.AboutLevel.UIDifficultySettings.Difficulty.Medium));
 
-		// Replaying the same difficulty credits only the pills above the best; an easier win keeps the difficulty.
+		// Replaying the same difficulty credits only the pills above the best, which a worse replay
+		// keeps; an easier win keeps the difficulty.
 		data.SaveLevelData("Level_3_Medium", 2, UI.AboutLevel.UIDifficultySettings.Difficulty.Medium);
 		Assert.Equal(2, Player.GetInstance().pills);
+		data.SaveLevelData("Level_3_Medium", 3, UI.AboutLevel.UIDifficultySettings.Difficulty.Medium);
+		Assert.Equal(3, Player.GetInstance().pills);
+		data.SaveLevelData("Level_3_Medium", 1, UI.AboutLevel.UIDifficultySettings.Difficulty.Medium);
 		data.SaveLevelData("Level_3_Medium", 3, UI.AboutLevel.UIDifficultySettings.Difficulty.Medium);
 		Assert.Equal(3, Player.GetInstance().pills);
 		data.SaveLevelData("Level_3", 1, UI.AboutLevel.UIDifficultySettings.Difficulty.Easy);

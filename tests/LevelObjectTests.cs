@@ -159,6 +159,10 @@ public class LevelObjectTests : GameTest
 			start.type = PathNode.NodeType.Start;
 			end.type = PathNode.NodeType.End;
 			Path.GetInstance().SetNodes(new List<PathNode> { start, onBridge, end, detour });
+			// A building place by the path start: its collider is not the bridge's.
+			GameObject place = new GameObject("Place");
+			place.transform.position = new Vector3(-0.8f, 0f, 0f);
+			place.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 100f);
 
 			bridge = Bridge(onBridge);
 		});
@@ -179,6 +183,7 @@ public class LevelObjectTests : GameTest
 		Assert.True(bridge.damagedSprite.gameObject.activeSelf);
 		Assert.False(bridge.undamagedSprite.gameObject.activeSelf);
 		Assert.Equal(UnitState.Dead, onIt.state);
+		Assert.NotEqual(UnitState.Dead, behind.state);
 		Assert.DoesNotContain(bridge, units.enemyUnits);
 		RunUntil(() => bridge.destroyed, 2f);
 
@@ -187,8 +192,10 @@ public class LevelObjectTests : GameTest
 		AssertNoException();
 	}
 
-	[Fact]
-	public void TheBridgeOfLevel12CanBeTargetedOnlyOnceTheFirstWaveIsLaunched()
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void TheBridgeOfLevel12CanBeTargetedOnlyOnceTheFirstWaveIsLaunched(bool pathDirections)
 	{
 		GuideScene.UnitPrefab<Angina>("Angina");
 		GuideScene.RegisterGameAssistant();
@@ -200,7 +207,7 @@ public class LevelObjectTests : GameTest
 			new GameObject("Level").AddComponent<LevelConfig_12_LeftLung>();
 			GuideScene.LevelUnits(new Vector2(-1f, 0f));
 			PathNode[] nodes = GuideScene.Path(new Vector2(-1f, 0f), new Vector2(0f, 0f), new Vector2(1f, 0f));
-			new GameObject("PathDirections").AddComponent<PathDirectionsController>();
+			if (pathDirections) new GameObject("PathDirections").AddComponent<PathDirectionsController>();
 			indicator = GuideScene.WaveLauncher(new Vector2(-1.1f, 0f));
 			bridge = Bridge(nodes[1]);
 		});

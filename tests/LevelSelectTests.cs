@@ -151,6 +151,18 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
+	[Fact]
+	public void StartOnALevelWithoutAConfigStillAsksForTheLevel()
+	{
+		OpenLevelSelect("Level_4_Stomach");
+		UIAboutLevel about = OpenAboutLevel("Level_4_Stomach");
+
+		Click("Start");
+		Run(1f);
+		Assert.Equal(UIAnimatedWindowStatus.Hidden, about.status);
+		AssertNoException();
+	}
+
 	// J9: the pill warning of a late level, closed, leaves the map in the menu, so the next
 	// about-level config keeps to its menu branches.
 	[Fact]
