@@ -8,13 +8,13 @@ namespace Tests;
 using Assert = Xunit.Assert;
 
 /// <summary>
-/// J13 build, J14 upgrade and sell, J19 inspect and target, on a level scene built by BuildScene;
+/// Build, upgrade and sell, inspect and target, on a level scene built by BuildScene;
 /// then the rules they rest on (oxygen, places and platforms, level caps, bonuses, the unit panel).
 /// </summary>
 public class BuildingTests : GameTest
 {
 	[Fact]
-	public void BuildButtonBuildsTheBuildingAndSpendsItsOxygen()   // J13
+	public void BuildButtonBuildsTheBuildingAndSpendsItsOxygen()
 	{
 		Boot();
 		PlaceController place = BuildScene.LoadLevel(oxygen: 120);
@@ -29,7 +29,7 @@ public class BuildingTests : GameTest
 	}
 
 	[Fact]
-	public void UpgradeRaisesTheLevelAndSpendsOxygenAndSellRefundsHalf()   // J14
+	public void UpgradeRaisesTheLevelAndSpendsOxygenAndSellRefundsHalf()
 	{
 		Boot();
 		PlaceController place = BuildScene.LoadLevel(oxygen: 300);
@@ -52,7 +52,7 @@ public class BuildingTests : GameTest
 	}
 
 	[Fact]
-	public void SelectingAUnitShowsItsPanelAndTargetSendsTheBuildingsAtIt()   // J19
+	public void SelectingAUnitShowsItsPanelAndTargetSendsTheBuildingsAtIt()
 	{
 		Boot();
 		PlaceController place = BuildScene.LoadLevelWithUnits(oxygen: 100, out HUD.UIAboutUnitPanel panel);

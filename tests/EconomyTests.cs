@@ -13,7 +13,7 @@ using Assert = Xunit.Assert;
 /// </summary>
 public class EconomyTests : GameTest
 {
-	// ---- J25 upgrades menu ----
+	// ---- upgrades menu ----
 
 	[Fact]
 	public void UpgradesMenuBuysWithPillsKeepsTheUpgradeAndResetRefunds()
@@ -79,7 +79,7 @@ public class EconomyTests : GameTest
 		AssertNoException();
 	}
 
-	// ---- J26 shop ----
+	// ---- shop ----
 
 	[Fact]
 	public void ShopBuysAnItemWithDiamondsAndRefusesWhenTooFew()
@@ -102,7 +102,7 @@ public class EconomyTests : GameTest
 		AssertNoException();
 	}
 
-	// ---- J27 diamonds shop ----
+	// ---- diamonds shop ----
 
 	[Fact]
 	public void DiamondsShopShowsFromTheShopAndAPurchaseStaysUnpaid()
@@ -142,7 +142,7 @@ public class EconomyTests : GameTest
 		Assert.Equal(300, Player.GetInstance().diamonds);
 	}
 
-	// ---- J28 heroes room ----
+	// ---- heroes room ----
 
 	[Fact]
 	public void HeroesRoomBuysAHeroWithDiamondsSelectsOneAndSpendsHeroPoints()
@@ -206,7 +206,7 @@ public class EconomyTests : GameTest
 		Assert.True(room.addAttackButton.isDeactivated);
 	}
 
-	// ---- J29 encyclopedia ----
+	// ---- encyclopedia ----
 
 	[Fact]
 	public void EncyclopediaOpensCategoriesAndStepsThroughPages()
@@ -251,7 +251,7 @@ public class EconomyTests : GameTest
 		Assert.Equal(GameStateController.State.Level, GameStateController.Instance.state);
 	}
 
-	// ---- J30 saves ----
+	// ---- saves ----
 
 	[Fact]
 	public void GameDataKeepsLevelResultsAndCreditsOnlyImprovedPills()

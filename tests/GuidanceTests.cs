@@ -165,7 +165,6 @@ public class GuidanceTests : GameTest
 		AssertNoException();
 	}
 
-	// J32
 	[Fact]
 	public void AnEnemysFirstUnitShowsItsTipOnceWhichPausesTheGameUntilOK()
 	{

@@ -15,7 +15,7 @@ using Assert = Xunit.Assert;
 
 public class LevelSelectTests : GameTest
 {
-	// J8: a selector opens the about-level screen; the menu buttons open their windows.
+	// A selector opens the about-level screen; the menu buttons open their windows.
 	[Fact]
 	public void SelectorAndMenuButtonsOpenTheirWindows()
 	{
@@ -35,7 +35,7 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
-	// J8: under ConfigDebug.allLevelsUnlocked every level is open; a node shows the difficulty and
+	// Under ConfigDebug.allLevelsUnlocked every level is open; a node shows the difficulty and
 	// the Easy pills that GameData saved for it.
 	[Fact]
 	public void SelectorsShowTheSavedProgress()
@@ -55,7 +55,7 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
-	// J8: the upgrades and shop windows lock the map while shown: other buttons and the nodes
+	// The upgrades and shop windows lock the map while shown: other buttons and the nodes
 	// are ignored until the window is hidden.
 	[Fact]
 	public void UpgradesAndShopLockTheMapWhileShown()
@@ -82,7 +82,7 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
-	// J9: a difficulty chosen on the about-level screen builds that level's config and passes it
+	// A difficulty chosen on the about-level screen builds that level's config and passes it
 	// to the level state; Start asks to load the level, which the protection check refuses.
 	[Fact]
 	public void StartAsksForTheChosenLevelWhichTheProtectionRefuses()
@@ -110,7 +110,7 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
-	// J9: the screen opens on the difficulty after the highest one completed (the last when all
+	// The screen opens on the difficulty after the highest one completed (the last when all
 	// are), with its pills still to gain; closing returns to Easy.
 	[Fact]
 	public void AboutLevelOpensOnTheNextDifficultyWithItsPills()
@@ -134,7 +134,7 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
-	// J9: a level whose config class does not exist (4_Stomach has no Easy one) logs it and the
+	// A level whose config class does not exist (4_Stomach has no Easy one) logs it and the
 	// screen still opens.
 	[Fact]
 	public void MissingLevelConfigIsLoggedAndTheScreenStillOpens()
@@ -163,7 +163,7 @@ public class LevelSelectTests : GameTest
 		AssertNoException();
 	}
 
-	// J9: the pill warning of a late level, closed, leaves the map in the menu, so the next
+	// The pill warning of a late level, closed, leaves the map in the menu, so the next
 	// about-level config keeps to its menu branches.
 	[Fact]
 	public void ClosingThePillWarningReturnsToTheMenu()

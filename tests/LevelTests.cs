@@ -67,7 +67,6 @@ public class LevelTests : GameTest
 		Run(1f);
 	}
 
-	// J10
 	[Fact]
 	public void LoadingALevelLoadsItAndTheHudAndStaysPausedUntilPlay()
 	{
@@ -86,7 +85,6 @@ public class LevelTests : GameTest
 		AssertNoException();
 	}
 
-	// J11
 	[Fact]
 	public void TappingTheWaveIndicatorLaunchesTheWaveWhoseUnitWalksThePathAndCostsALife()
 	{
@@ -111,7 +109,6 @@ public class LevelTests : GameTest
 		AssertNoException();
 	}
 
-	// J12
 	[Fact]
 	public void ClearingAllWavesWinsTheLevelSavesItsPillsAndShowsTheSummaryWithItsStars()
 	{
@@ -129,7 +126,6 @@ public class LevelTests : GameTest
 		AssertNoException();
 	}
 
-	// J21
 	[Fact]
 	public void TheSpeedButtonStepsTheTimeScaleThroughOneTwoAndFour()
 	{
@@ -146,7 +142,6 @@ public class LevelTests : GameTest
 		AssertNoException();
 	}
 
-	// J22
 	[Fact]
 	public void ThePauseMenuStopsTimeAndResumeRestoresTheChosenSpeed()
 	{
@@ -172,7 +167,7 @@ public class LevelTests : GameTest
 		AssertNoException();
 	}
 
-	// J23: a restart after the run is lost; the lost run's pending end never reaches the new one
+	// A restart after the run is lost; the lost run's pending end never reaches the new one
 	[Fact]
 	public void RestartFromThePauseMenuLoadsTheLevelAfreshAndWaitsForPlay()
 	{

@@ -10,7 +10,6 @@ using Assert = Xunit.Assert;
 
 public class MenuTests : GameTest
 {
-	// J2
 	[Fact]
 	public void LoadingScreenShowsHidesAndItsPlayButtonStartsTheGame()
 	{

@@ -28,7 +28,7 @@ public class SettingsTests : GameTest
 		base.Dispose();
 	}
 
-	// ---- J5 sound settings ----
+	// ---- sound settings ----
 
 	[Fact]
 	public void SoundToggleAndMusicStepsOfTheOptionsPanelOutlastARun()
@@ -111,7 +111,7 @@ public class SettingsTests : GameTest
 		AssertNoException();
 	}
 
-	// ---- J6 language ----
+	// ---- language ----
 
 	[Fact]
 	public void TextsComeFromTheNativeTableElseEnglishAndTheSwitcherChangesToEnglish()
@@ -169,7 +169,7 @@ public class SettingsTests : GameTest
 		Assert.Equal("Victory!", ansiLabel.textMesh.text);
 	}
 
-	// ---- J7 notifications ----
+	// ---- notifications ----
 
 	[Fact]
 	public void TheNotificationsToggleOfTheMainMenuKeepsItsFlag()
@@ -186,7 +186,7 @@ public class SettingsTests : GameTest
 		AssertNoException();
 	}
 
-	// ---- J33 analytics ----
+	// ---- analytics ----
 
 	[Fact]
 	public void TheMoreGamesClickPushesItsEventWithThePlayersPillsAndDiamonds()
@@ -206,7 +206,7 @@ public class SettingsTests : GameTest
 		Assert.Contains("AGAnalytics: click {action=More Games, userTablets=12, userDiamonds=34}", Log);
 	}
 
-	// ---- J34 review request ----
+	// ---- review request ----
 
 	[Fact]
 	public void ARequestedReviewShowsTheRatingAndYesKeepsTheAnswer()
@@ -294,7 +294,7 @@ public class SettingsTests : GameTest
 		AssertNoException();
 	}
 
-	// ---- J35 social links ----
+	// ---- social links ----
 
 	[Fact]
 	public void TheSocialButtonsOpenTheirPages()
@@ -313,7 +313,7 @@ public class SettingsTests : GameTest
 		AssertNoException();
 	}
 
-	// ---- J39 cheats ----
+	// ---- cheats ----
 
 	[Fact]
 	public void TheCheatResetClearsTheProgressAndReturnsToTheMainMenu()
