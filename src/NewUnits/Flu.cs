@@ -51,13 +51,13 @@ namespace NewUnits
             // Spawns exactly two FluSmall, with indices 1 and 2; a null from the cache is skipped.
             for (int i = 1; i < 3; i++)
             {
-                var p = MonoSingleton<UnitsController>.GetInstance().GetEnemyUnitCached<FluSmall>("FluSmall", transform.parent, pathIndex, i);
-                if (p != null)
+                var smallUnit = MonoSingleton<UnitsController>.GetInstance().GetEnemyUnitCached<FluSmall>("FluSmall", transform.parent, pathIndex, i);
+                if (smallUnit != null)
                 {
-                    p.PlayAnimationOnUnit(currAnimationID);
-                    p.SetPosition(position);
-                    p.nodeIndex = nodeIndex;
-                    p.OnSpawn();
+                    smallUnit.PlayAnimationOnUnit(currAnimationID);
+                    smallUnit.SetPosition(position);
+                    smallUnit.nodeIndex = nodeIndex;
+                    smallUnit.OnSpawn();
                 }
             }
         }

@@ -24,25 +24,25 @@ namespace NewUnits
         public override void HitByBuilding(float _damage, Building _building)
         {
             var _type = _building.type;
-            var _cond = false;
+            var _takesDamage = false;
             // Compares the exact type from the building, so subclasses of these buildings do not
             // match.
             if (_type == typeof (ShootingBuilding))
             {
                 var _shotBuilding = _building as ShootingBuilding;
                 if (_shotBuilding != null && _shotBuilding.isLevelA)
-                    _cond = true;
+                    _takesDamage = true;
             }
             else if (_type == typeof (ArtilleryBuilding))
             {
                 var _artBuilding = _building as ArtilleryBuilding;
                 if (_artBuilding != null && !_artBuilding.isLevelA)
-                    _cond = true;
+                    _takesDamage = true;
             }
             else if (_type == typeof (BloodElevator))
-                _cond = true;
+                _takesDamage = true;
 
-            if (_cond)
+            if (_takesDamage)
                 base.HitByBuilding(_damage, _building);
         }
 

@@ -159,9 +159,9 @@ namespace NewUnits
             {
                 case UnitState.Idle:
                     {
-                        var closesUnit = GetClosestEnemyUnit();
-                        if (closesUnit != null)
-                            MoveToEnemy(closesUnit);
+                        var closestUnit = GetClosestEnemyUnit();
+                        if (closestUnit != null)
+                            MoveToEnemy(closestUnit);
 
                         break;
                     }    
@@ -170,15 +170,15 @@ namespace NewUnits
 
         EnemyUnit GetClosestEnemyUnit(Unit _ignoredUnit = null)
         {
-            List<EnemyUnit> availableUnits = unitsInRadius.FindAll((EnemyUnit _closesEnemyUnit) =>
+            List<EnemyUnit> availableUnits = unitsInRadius.FindAll((EnemyUnit _enemyUnit) =>
             {
-                return _closesEnemyUnit != null &&
-                        _closesEnemyUnit != _ignoredUnit &&
-                        IsInVisibleRadius(_closesEnemyUnit) &&
-                        _closesEnemyUnit.state != UnitState.Dead &&
-                        _closesEnemyUnit.IsAttackedByDefensiveUnit(this) == false &&
-                        _closesEnemyUnit.visibility == Visibility.VisibleAll &&
-                        !(_closesEnemyUnit.attackState == AttackState.NotAtackableByDefensiveUnit);
+                return _enemyUnit != null &&
+                        _enemyUnit != _ignoredUnit &&
+                        IsInVisibleRadius(_enemyUnit) &&
+                        _enemyUnit.state != UnitState.Dead &&
+                        _enemyUnit.IsAttackedByDefensiveUnit(this) == false &&
+                        _enemyUnit.visibility == Visibility.VisibleAll &&
+                        !(_enemyUnit.attackState == AttackState.NotAtackableByDefensiveUnit);
             });
 
             if (availableUnits == null || availableUnits.Count < 1)

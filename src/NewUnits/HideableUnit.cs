@@ -12,7 +12,7 @@ namespace NewUnits
     /// </summary>
     public class HideableUnit : EnemyUnit
     {
-        private float _hitTimer;
+        private float _hiddenTimer;
         private float _rehideTimer;
 
         /// <summary>
@@ -120,14 +120,14 @@ namespace NewUnits
         {
             if (hidden)
             {
-                if (_hitTimer < hiddenTime)
+                if (_hiddenTimer < hiddenTime)
                 {
-                    _hitTimer += UnitsController.deltaTime;
+                    _hiddenTimer += UnitsController.deltaTime;
                 }
                 else
                 {
                     Show();
-                    _hitTimer = 0.0f;
+                    _hiddenTimer = 0.0f;
                 }
             }
             else
@@ -157,7 +157,7 @@ namespace NewUnits
 
             visibility = Visibility.VisibleAll;
 
-            _hitTimer = 0.0f;
+            _hiddenTimer = 0.0f;
             _rehideTimer = 0.0f;
 
             _canHide = true;

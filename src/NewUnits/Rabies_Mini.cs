@@ -18,14 +18,14 @@ namespace NewUnits
       }
     }
     
-    private float     _randomBarkTimer;
+    private float     _randomBarkDelay;
     private Timer     _barkTimer = new Timer();
 
     #region MAN_METHODS
     protected override void Awake ()
     {
       // First bark comes 2 to 6 s after entering the path.
-      _randomBarkTimer = UnityEngine.Random.Range(2f, 6f);
+      _randomBarkDelay = UnityEngine.Random.Range(2f, 6f);
       
       lives           = Global.Config.Units.Rabies_Mini.lives;
       attack          = Global.Config.Units.Rabies_Mini.attack;
@@ -47,10 +47,10 @@ namespace NewUnits
       // Each time the unit enters the move state, a bark is scheduled, and the next delay is drawn
       // from 2 to 7 s.
       if (barkSound != null) 
-      	_barkTimer.Delay(_randomBarkTimer, () =>
+      	_barkTimer.Delay(_randomBarkDelay, () =>
         {
           barkSound.PlayRandom();
-          _randomBarkTimer = UnityEngine.Random.Range(2f, 7);
+          _randomBarkDelay = UnityEngine.Random.Range(2f, 7);
         });
     }
     

@@ -53,9 +53,9 @@ namespace NewUnits
 			// node short of the full distance.
 			for (int i = unitNodeIndex; i > 0; i--)
 			{
-				var pp = path.smoothNodes[i];
-				var cp = path.smoothNodes[i - 1];
-				passedDistance += Vector2.Distance(pp, cp);
+				var node = path.smoothNodes[i];
+				var prevNode = path.smoothNodes[i - 1];
+				passedDistance += Vector2.Distance(node, prevNode);
 				if (passedDistance >= _range)
 				{
 					newNodeIdx = i;

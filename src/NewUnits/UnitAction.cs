@@ -158,10 +158,10 @@ namespace NewUnits
             WayPointPathNavigation.PathNode node = null;
             var beforeNode = start;
             float dist = 0.0f;
-            var neighbours = new HashSet<WayPointPathNavigation.PathNode>();
+            var visitedNodes = new HashSet<WayPointPathNavigation.PathNode>();
             int iter = 0;
 
-            neighbours.Contains(node);
+            visitedNodes.Contains(node);
             do
             {
                 // Takes the first neighbour not visited yet. If all are visited, node keeps the
@@ -169,9 +169,9 @@ namespace NewUnits
                 for (var i = 0; i < beforeNode.neighboursCount; i++)
                 {
                     node = beforeNode.neighbors[i];
-                    if (!neighbours.Contains(node))
+                    if (!visitedNodes.Contains(node))
                     {
-                        neighbours.Add(node);
+                        visitedNodes.Add(node);
                         break;
                     }
                 }

@@ -292,21 +292,21 @@ namespace NewUnits
         /// </summary>
         private void RetransformPositions(int _level)
         {
-            float r = 1.0f;
+            float scale = 1.0f;
 
             switch (_level)
             {
-                case 0: r = 0.7f; break;
-                case 1: r = 0.7f; break;
-                case 2: r = 1.0f; break;
-                case 3: r = 1.0f; break;
+                case 0: scale = 0.7f; break;
+                case 1: scale = 0.7f; break;
+                case 2: scale = 1.0f; break;
+                case 3: scale = 1.0f; break;
             }
 
             float maxDist = float.NegativeInfinity;
 
             for (var i = 0; i < defaultPositions.Length; i++)
             {
-                defaultPositions[i].localPosition = _defaultLocalPositions[i] * r;
+                defaultPositions[i].localPosition = _defaultLocalPositions[i] * scale;
 
                 float dist = Vector2.Distance(defaultPositions[i].position, position) + _nodeRadius;
                 if (dist > maxDist)
