@@ -320,8 +320,7 @@ namespace NewUnits
                 return;
             }
 
-            Vector3 _v = Vector3.one * _scale;
-            selectedRadius.transform.localScale = _v;
+            selectedRadius.transform.localScale = Vector3.one * _scale;
         }
     }
 }

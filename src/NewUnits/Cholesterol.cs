@@ -179,8 +179,7 @@ namespace NewUnits
 
         public void PlayRandomIdle()
         {
-            var _name = "Idle" + _idleID;
-            PlayAnimationOnUnit(_name);
+            PlayAnimationOnUnit("Idle" + _idleID);
         }
     }
 }

@@ -42,8 +42,7 @@ namespace NewUnits
             // it is never touched.
             if (shouldGenerateCyclicPath)
             {
-                var _boss = MonoSingleton<Levels.Level5.BossController>.GetInstance();
-                _boss.LaunchBoss(this);
+                MonoSingleton<Levels.Level5.BossController>.GetInstance().LaunchBoss(this);
             }
         }
 

@@ -861,8 +861,7 @@ namespace NewUnits
 			}
 			Vector2 _otherVector = new Vector2(_testedUnit.position.x, _testedUnit.position.y);
 			Vector2 _selfVector = new Vector2(position.x, position.y);
-			float result = (_otherVector - _selfVector).sqrMagnitude;
-			return result;
+			return (_otherVector - _selfVector).sqrMagnitude;
 		}
 
 		public float DistanceTo(Unit _unit) {

@@ -19,9 +19,7 @@ namespace NewUnits
 
             _list.Sort((unit1, unit2) =>
             {
-                Vector3 d1 = unit1.position - _toUnit.position;
-                float f1 = d1.sqrMagnitude;
-                return f1.CompareTo((unit2.position - _toUnit.position).sqrMagnitude);
+                return (unit1.position - _toUnit.position).sqrMagnitude.CompareTo((unit2.position - _toUnit.position).sqrMagnitude);
             });
         }
     }
