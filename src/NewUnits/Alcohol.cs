@@ -51,7 +51,7 @@ public override void OnStayAnimation()
 {
     if(!_playingContactAnimation)
     {
-        PlayAnimationOnUnit("Idle");
+        PlayAnimationOnUnit(AlcoholAnimations.idle);
     }
 }
 
@@ -59,7 +59,7 @@ public override void OnAnimationEnd(string _animationName)
 {
     base.OnAnimationEnd(_animationName);
 
-    if (_animationName.Contains("Contact"))
+    if (_animationName.Contains(AlcoholAnimations.contact))
     {
     }
 }
