@@ -12,7 +12,7 @@ namespace NewUnits
             lives = Global.Config.Units.Alcohol.lives;
             attack = Global.Config.Units.Alcohol.attack;
             defense = Global.Config.Units.Alcohol.defense;
-            teleportWeight = Global.Config.Units.AlcoholA.teleportWeight;
+            teleportWeight = Global.Config.Units.Alcohol.teleportWeight;
             speed = Global.Config.Units.Alcohol.speed;
             oxygenAddition = Global.Config.Units.Alcohol.oxygenAddition;
             livesAttack = Global.Config.Units.Alcohol.livesAttack;
