@@ -345,7 +345,7 @@ namespace UI {
 				scrollbar.SetActive(true);
 			}
 			
-			public void SetSetScroll(float _scrollDelta) {
+			public void ScrollBy(float _scrollDelta) {
 				scrollbar.TrackHoverScrollWheelChange(_scrollDelta);
 			}
 			#endregion

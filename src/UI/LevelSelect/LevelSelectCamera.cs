@@ -45,7 +45,7 @@ namespace UI.LevelSelect
 		{
 			// Pinch is turned into horizontal scrolling because zoom is locked.
 			_destPosition.x += _zoomDelta;
-			levelSelectController.SetSetScroll(_zoomDelta);
+			levelSelectController.ScrollBy(_zoomDelta);
 		}
 
 		protected override void	OnTouchBegan(Touch _touch)
