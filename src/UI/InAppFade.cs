@@ -6,14 +6,14 @@ namespace UI
 	{
 		public tk2dSprite			inAppOverlay;
 		
-		private bool				_inAppOverlayActive;
+		private bool				_fadeRunning;
 		
 		public void	SetInAppOverlayActive(bool _active, System.Action<bool> OnOverlayActive = null)
 		{
 			// Requests arriving while a fade runs are dropped, and their callbacks never fire.
-			if (_inAppOverlayActive) return;
+			if (_fadeRunning) return;
 			
-			_inAppOverlayActive = true;
+			_fadeRunning = true;
 			SetOverlayActive(true);
 			
 			if (_active)
@@ -23,7 +23,7 @@ namespace UI
 				// Fade-in: the overlay stays visible afterwards and the callback receives true.
 				MonoSingletonPersistent<Ease>.GetInstance().Alpha(0, 1, 0.2f, EaseType.In, SetOverlayAlpha, () => 
 				{
-					_inAppOverlayActive = false;
+					_fadeRunning = false;
 					if (OnOverlayActive != null) OnOverlayActive(_active);
 				}, false);
 			}
@@ -34,7 +34,7 @@ namespace UI
 				// Fade-out: the overlay is disabled only once alpha reaches 0.
 				MonoSingletonPersistent<Ease>.GetInstance().Alpha(1, 0, 0.2f, EaseType.Out, SetOverlayAlpha, () =>
 				{
-					_inAppOverlayActive = false;
+					_fadeRunning = false;
 					SetOverlayActive(false);
 					if (OnOverlayActive != null) OnOverlayActive(_active);
 				}, false);

@@ -366,18 +366,18 @@ namespace AboutLevel
 
             // The config class name comes from the level name, for example "Level_4" on Medium
             // becomes "Waves.LevelConfig_4_Medium", and it is resolved by reflection.
-            var config = "Waves." + _levelName.Replace("Level_", "LevelConfig_") + _difficultyPostfix;
-            _currentWaveConfig = new GameObject(config).AddComponent(Type.GetType(config)) as WaveConfig;
+            var configName = "Waves." + _levelName.Replace("Level_", "LevelConfig_") + _difficultyPostfix;
+            _currentWaveConfig = new GameObject(configName).AddComponent(Type.GetType(configName)) as WaveConfig;
             // If no type has that name, the config is null; the method stops, and the rest of the
             // screen keeps the previous level's data.
             if (_currentWaveConfig == null)
             {
-                Debug.LogError("Unable to find config " + config);
+                Debug.LogError("Unable to find config " + configName);
                 return;
             }
 
             // pass difficulty to config
-            WaveConfig.SetConfigDifficulty(config, selectedDifficulty);
+            WaveConfig.SetConfigDifficulty(configName, selectedDifficulty);
 
             // set level name
             _currentWaveConfig.SetLevelName(_levelName);

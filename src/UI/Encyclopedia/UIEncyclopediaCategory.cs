@@ -82,9 +82,9 @@ namespace UI.Encyclopedia
 				page.SetActive(false);
 			}
 
-			UIEncyclopediaPage currPage = pages[_pageID];
-			if(currPage != null)
-				currPage.SetActive(true);
+			UIEncyclopediaPage shownPage = pages[_pageID];
+			if(shownPage != null)
+				shownPage.SetActive(true);
 		}
 
 		public virtual void OnWindowShow()

@@ -194,10 +194,10 @@ namespace UI.Help
                 helpSteps.Dequeue();
         }
 
-        public void RegisterArrow(string _id, InteractiveArrow _bubble)
+        public void RegisterArrow(string _id, InteractiveArrow _arrow)
         {
             // Indexer assignment, so registering the same id again replaces the earlier arrow.
-            helpArrows[_id] = _bubble;
+            helpArrows[_id] = _arrow;
         }
 
         public void ShowArrow(string _id)
