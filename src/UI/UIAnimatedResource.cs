@@ -55,7 +55,7 @@ namespace UI
         protected System.Collections.Generic.Queue<UIAnimatedResourceContent> _unusedObjectsQueue = new System.Collections.Generic.Queue<UIAnimatedResourceContent>();
 
         // Utils.
-        protected int emmitersCount;
+        protected int emittersCount;
         int _prefabCounter = 0;
 
         // Properties.
@@ -108,12 +108,12 @@ namespace UI
                 if (prefab == null)
                     continue;
                 prefab.Play(this);
-                emmitersCount++;
+                emittersCount++;
             }
 
             // The resource is reparented to the controller container while copies fly. Detach
             // restores it when the count drops below 1.
-            if (emmitersCount > 0 && detachFromParent)
+            if (emittersCount > 0 && detachFromParent)
                 Attach();
         }
 
@@ -181,9 +181,9 @@ namespace UI
             EnqueueUnusedPrefab(_prefab);
             // Each copy finishing decrements the count. The parent returns when the last one
             // arrives.
-            emmitersCount--;
+            emittersCount--;
 
-            if (emmitersCount < 1)
+            if (emittersCount < 1)
                 Detach();
         }
 

@@ -35,14 +35,14 @@ namespace UI.AboutLevel
 
         public T GetRestriction<T>(GameRestriction.Type _type) where T: struct
         {
-            var restiction = GetRestriction(_type);
-            if (restiction == null)
+            var restriction = GetRestriction(_type);
+            if (restriction == null)
             {
                 // A missing rule gives default(T), which here means 1x speed or no bonus limits.
                 return default(T);
             }
 
-            return restiction.GetRestriction<T>();
+            return restriction.GetRestriction<T>();
         }
 
         public int GetSpeedMultiplierRestriction()

@@ -366,32 +366,32 @@ namespace UI.Heroes
 
 		private void	OnAddLives()
 		{
-			float reminder = 0;
+			float remainder = 0;
 			if (addLivesButton.isDeactivated)
 				return;
-			if (!RemoveEarnedPoints(addLivesAmount, out reminder))
+			if (!RemoveEarnedPoints(addLivesAmount, out remainder))
 				return ;
-			AddLives(reminder);
+			AddLives(remainder);
 		}
 
 		private void	OnAddAttack()
 		{
-			float reminder = 0;
+			float remainder = 0;
 			if (addAttackButton.isDeactivated)
 				return;
-			if (!RemoveEarnedPoints(addAttackAmount, out reminder))
+			if (!RemoveEarnedPoints(addAttackAmount, out remainder))
 				return ;
-			AddAttack(reminder);
+			AddAttack(remainder);
 		}
 
 		private void	OnAddSpeed()
 		{
-			float reminder = 0;
+			float remainder = 0;
 			if (addSpeedButton.isDeactivated)
 				return;
-			if (!RemoveEarnedPoints(addSpeedAmount, out reminder))
+			if (!RemoveEarnedPoints(addSpeedAmount, out remainder))
 				return ;
-			AddSpeed(reminder);
+			AddSpeed(remainder);
 		}
 
 		/// <summary>

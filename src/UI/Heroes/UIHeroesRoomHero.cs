@@ -38,9 +38,9 @@ namespace UI.Heroes
 		/// Stored per hero name, so renaming a tile loses its bought state.
 		/// </summary>
 		public bool			bought		{ get { return Storage.GetInt(boughtKey) == 1; } set { Storage.SetInt(boughtKey, value ? 1 : 0); } }
-		protected bool		selected	{ get { return heroesContoroller.boughtHeroID == name; } }
+		protected bool		selected	{ get { return heroesController.boughtHeroID == name; } }
 
-		protected HeroesController	heroesContoroller	{ get { return MonoSingleton<HeroesController>.Instance; } }
+		protected HeroesController	heroesController	{ get { return MonoSingleton<HeroesController>.Instance; } }
 		protected Player			player				{ get { return Singleton<Player>.GetInstance(); } }
 
 		// MonoBehaviour functions
@@ -55,7 +55,7 @@ namespace UI.Heroes
 		protected virtual void	Start()
 		{
 			Setup();
-			string id		= heroesContoroller.boughtHeroID;
+			string id		= heroesController.boughtHeroID;
 
 			// When no hero has been chosen yet, BloodplateGeneral is the default and is bought or
 			// selected automatically.
@@ -188,7 +188,7 @@ namespace UI.Heroes
 		public void	OnSelect()
 		{
 			SetState(State.Selected);
-			heroesContoroller.SetBoughtHero(name);
+			heroesController.SetBoughtHero(name);
 		}
 		
 		private void	UpdatePriceContainer()
