@@ -191,8 +191,8 @@ public class PlaceController : MonoBehaviourAG
                 if(BloodElevator.maxLevel == -1 || allowedBuildings == AllowedBuildingType.AllExceptBloodElevator || BloodElevator.stopBuilding) {
                     _control.SetDisabled((int)Controls.Button.BuildBloodElevator1);
                 } else {
-                    var oxygenButtonContent = _control.SetAction(Controls.ControlType.UpgradeButton, (int)Controls.Button.BuildBloodElevator1, "BloodElevator", "BloodElevator", -80);
-                    oxygenButtonContent.SetInfoTableContent("be_level1_buy", _info => {
+                    var bloodElevatorButtonContent = _control.SetAction(Controls.ControlType.UpgradeButton, (int)Controls.Button.BuildBloodElevator1, "BloodElevator", "BloodElevator", -80);
+                    bloodElevatorButtonContent.SetInfoTableContent("be_level1_buy", _info => {
                         _info.SetColumn("lives", 35f);
                         _info.SetColumn("attack", BelrivexConfigHelper.AddPercents(0.00f, (damageBonus+damageUpgrade)));
                     });
