@@ -34,7 +34,7 @@ namespace Buildings
         /// </summary>
         private int _rangeLevel = 0;
         private int _damageLevel = 0;
-        private int _attackLevel = 0;
+        private int _speedLevel = 0;
 
         /// <summary>
         /// 0 until a branch is bought, then 1 for A (range), 2 for B (damage) or 3 for C (speed);
@@ -355,9 +355,9 @@ namespace Buildings
                                 }break;
                             case 3:
                                 {
-                                    ExpToLevel(ref _attackLevel, _action.controlButton, () =>
+                                    ExpToLevel(ref _speedLevel, _action.controlButton, () =>
                                     {
-                                        switch (_attackLevel)
+                                        switch (_speedLevel)
                                         {
                                             case 1:
                                                 {
@@ -385,7 +385,7 @@ namespace Buildings
 
                                         controls.SetLevelWithUpdate("vb_upgrade_C");
 
-                                        LogBuildingUpgrade("C" + (_attackLevel + 1));
+                                        LogBuildingUpgrade("C" + (_speedLevel + 1));
                                     }, 2);
                                 }break;
                         }
@@ -449,7 +449,7 @@ namespace Buildings
                                 }break;
                             case 3:
                                 {
-                                    switch (_attackLevel)
+                                    switch (_speedLevel)
                                     {
                                         case 0:
                                             SetNextLevelRangeRadius(Global.Config.VitamineBuilding.Range.levelC2);
@@ -492,7 +492,7 @@ namespace Buildings
                 if (_damageLevel == 0 && level == 2)
                     return true;
 
-                if (_attackLevel == 0 && level == 3)
+                if (_speedLevel == 0 && level == 3)
                     return true;
             }
 
@@ -504,7 +504,7 @@ namespace Buildings
                 if (_damageLevel == 1 && level == 2)
                     return true;
 
-                if (_attackLevel == 1 && level == 3)
+                if (_speedLevel == 1 && level == 3)
                     return true;
             }
 
@@ -662,12 +662,12 @@ namespace Buildings
             _building.vitamineBuildingUpgradeId = 0;
         }
 
-        private void ForeachBuildingInRadius(System.Action<Building> _building)
+        private void ForeachBuildingInRadius(System.Action<Building> _action)
         {
             if (buildingRange == null || buildingRange.buildingsInRadius == null)
                 return;
 
-            buildingRange.buildingsInRadius.ForEach(_building);
+            buildingRange.buildingsInRadius.ForEach(_action);
         }
 
         /// <summary>
