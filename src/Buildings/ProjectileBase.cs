@@ -67,8 +67,8 @@ namespace Buildings {
                 // Steps speed units per second toward the target point, independent of frame rate.
                 Vector2 moveDirection = speed * (_unitPosition - projectilePosition).normalized * Time.deltaTime;
 
-                Vector3 staticTransform = projectilePosition;
-                staticTransform.z = 0;
+                Vector3 rayOrigin = projectilePosition;
+                rayOrigin.z = 0;
 
                 Vector3 projectileDirection = unitDirection;
                 projectileDirection.z = 0;
@@ -76,7 +76,7 @@ namespace Buildings {
                 Vector3 unitPosition = unitToAttack.position;
                 unitPosition.z = 0;
 
-                Ray ray = new Ray(staticTransform, projectileDirection);
+                Ray ray = new Ray(rayOrigin, projectileDirection);
                 float dist = -1;
                 // The hit test casts from the projectile toward the unit along the tower-to-unit
                 // direction, with a radius scaled by time scale so faster game speed still catches

@@ -1451,19 +1451,19 @@ namespace Buildings
 		/// Only one wrap of 36 is applied in each direction before clamping. Inputs more than one
 		/// turn outside the range are clamped rather than wrapped.
 		/// </summary>
-		private int ClampFrames(int angle, int min, int max)
+		private int ClampFrames(int frame, int min, int max)
 		{
-			if (angle < -_barrelMaxRotationFrames)
+			if (frame < -_barrelMaxRotationFrames)
 			{
-				angle += _barrelMaxRotationFrames;
+				frame += _barrelMaxRotationFrames;
 			}
 
-			if (angle > _barrelMaxRotationFrames)
+			if (frame > _barrelMaxRotationFrames)
 			{
-				angle -= _barrelMaxRotationFrames;
+				frame -= _barrelMaxRotationFrames;
 			}
 			
-			return Mathf.Clamp(angle, min, max);
+			return Mathf.Clamp(frame, min, max);
 		}
 
 		#endregion Barrels

@@ -19,7 +19,7 @@ namespace Buildings.ShootingBuildings
 		/// <summary>
 		/// Fade speed per second; at 15, a full fade in or out takes about 0.07 seconds.
 		/// </summary>
-		float showDelay = 15f;
+		float fadeSpeed = 15f;
 
 		public Flame(tk2dSprite _flame)
 		{
@@ -50,7 +50,7 @@ namespace Buildings.ShootingBuildings
 				{
 					if (alpha < 1f)
 					{
-						alpha += ZeroOverheadUpdateSingleton<BuildingsController>.deltaTime * showDelay;
+						alpha += ZeroOverheadUpdateSingleton<BuildingsController>.deltaTime * fadeSpeed;
 					}
 					else
 					{
@@ -62,7 +62,7 @@ namespace Buildings.ShootingBuildings
 				{
 					if (alpha > 0f)
 					{
-						alpha -= ZeroOverheadUpdateSingleton<BuildingsController>.deltaTime * showDelay;
+						alpha -= ZeroOverheadUpdateSingleton<BuildingsController>.deltaTime * fadeSpeed;
 					}
 					else
 					{
