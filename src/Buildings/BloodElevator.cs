@@ -1572,37 +1572,37 @@ namespace Buildings
                 return;
             }
 
-            // damage & speed
-            var _damageScale = 0f;
-            var _speedScale = 1f;
+            // slowdown & recharge
+            var _slowDownPercents = 0f;
+            var _rechargeTime = 1f;
             switch (_laserLevel)
             {
                 default:
-                    _damageScale = footprintFadeTime;
-                    _speedScale = 1f;
+                    _slowDownPercents = footprintFadeTime;
+                    _rechargeTime = 1f;
                     break;
                 case 1:
-                    _damageScale = footprintFadeTime;
-                    _speedScale = 1f;
+                    _slowDownPercents = footprintFadeTime;
+                    _rechargeTime = 1f;
                     break;
                 case 2:
-                    _damageScale = footprintFadeTime;
-                    _speedScale = 1f;
+                    _slowDownPercents = footprintFadeTime;
+                    _rechargeTime = 1f;
                     break;
                 case 3:
-                    _damageScale = footprintFadeTime;
-                    _speedScale = 1f;
+                    _slowDownPercents = footprintFadeTime;
+                    _rechargeTime = 1f;
                     break;
             }
             
             // The timer stops growing once it reaches the interval. It can sit there until an
             // enemy enters the radius, and then the lasers fire on that same frame.
-            if (_laserChargerTimer < _speedScale)
+            if (_laserChargerTimer < _rechargeTime)
             {
                 _laserChargerTimer += deltaTime;
             }
 
-            if (_laserChargerTimer >= _speedScale &&
+            if (_laserChargerTimer >= _rechargeTime &&
                 unitsInRadius != null && unitsInRadius.Count > 0)
             {
                 var _sortedUnits = unitsInRadius.OrderByDescending(_unit => _unit.nodeIndex);
@@ -1651,7 +1651,7 @@ namespace Buildings
                         
                         _laser.SetDuration(0.1f);
                         _laser.SetDepth(position.z);
-                        _laser.SlowDown(_unit as EnemyUnit, _damageScale, _speedScale);
+                        _laser.SlowDown(_unit as EnemyUnit, _slowDownPercents, _rechargeTime);
                         
                         _currentUnitIndex++;
                         // This wraps around the target list. When there are more lasers than
@@ -1676,27 +1676,27 @@ namespace Buildings
             }
             
             int _numTeleports;
-            var _damageScale = 0f;
-            var _speedScale = 0f;
+            var _teleportRange = 0f;
+            var _rechargeTime = 0f;
             switch (_numTeleportedUnitsLevel)
             {
                 default:
-                    // _speedScale is both the recharge interval here and a value passed to
-                    // Teleport. At 9 the flashes fire at most once every 9 seconds of building
+                    // _rechargeTime is both the recharge interval here and the restore time passed
+                    // to Teleport. At 9 the flashes fire at most once every 9 seconds of building
                     // deltaTime.
-                    _speedScale = 9f;
+                    _rechargeTime = 9f;
                     _numTeleports = 1;
                     break;
                 case 1:
-                    _speedScale = 9f;
+                    _rechargeTime = 9f;
                     _numTeleports = 2;
                     break;
                 case 2:
-                    _speedScale = 9f;
+                    _rechargeTime = 9f;
                     _numTeleports = 3;
                     break;
                 case 3:
-                    _speedScale = 9f;
+                    _rechargeTime = 9f;
                     _numTeleports = 4;
                     break;
             }
@@ -1705,29 +1705,29 @@ namespace Buildings
             {
                 default:
                     // The teleport range shown in the C-branch info tables (0.55, 0.65, 0.75,
-                    // 0.85) is passed as the damageScale argument of Teleport.
-                    _damageScale = 0.55f;
+                    // 0.85) is passed as the range argument of Teleport.
+                    _teleportRange = 0.55f;
                     break;
                 case 1:
-                    _damageScale = 0.65f;
+                    _teleportRange = 0.65f;
                     break;
                 case 2:
-                    _damageScale = 0.75f;
+                    _teleportRange = 0.75f;
                     break;
                 case 3:
-                    _damageScale = 0.85f;
+                    _teleportRange = 0.85f;
                     break;
             }
             
             // _laserChargerTimer is shared with UpdateLaserTower. Only one of the two runs,
             // because _upgradeType holds a single branch, so the timer never advances twice per
             // frame.
-            if (_laserChargerTimer < _speedScale)
+            if (_laserChargerTimer < _rechargeTime)
             {
                 _laserChargerTimer += deltaTime;
             }
             
-            if (_laserChargerTimer >= _speedScale &&
+            if (_laserChargerTimer >= _rechargeTime &&
                 unitsInRadius != null && unitsInRadius.Count > 0)
             {
                 Unit _unit = null;
@@ -1751,7 +1751,7 @@ namespace Buildings
                     
                     _flash.SetDuration(0.1f);
                     _flash.SetDepth(position.z);
-                    _flash.Teleport(_unit as EnemyUnit, _damageScale, _speedScale);
+                    _flash.Teleport(_unit as EnemyUnit, _teleportRange, _rechargeTime);
                     
                     _currentUnitIndex++;
                     // This wraps over unitsInRadius directly, not a sorted copy. Extra flashes
@@ -1874,7 +1874,7 @@ namespace Buildings
                     }
                 }
                 
-                AttackOnClosestFromUnits(_buildingUnit, _unitsForAttack);
+                AttackLeastAttackedFromUnits(_buildingUnit, _unitsForAttack);
             }
         }
         
@@ -1943,7 +1943,7 @@ namespace Buildings
                     }
                 }
 
-                AttackOnClosestFromUnits(_buildingUnit, _unitsForAttack);
+                AttackLeastAttackedFromUnits(_buildingUnit, _unitsForAttack);
             }
         }
 
@@ -2000,31 +2000,31 @@ namespace Buildings
             return false;
         }
 
-        private void AttackOnClosestFromUnits(BloodPlate _buildingUnit, List<Unit> _unitsForAttack)
+        private void AttackLeastAttackedFromUnits(BloodPlate _buildingUnit, List<Unit> _unitsForAttack)
         {
             if (_unitsForAttack != null && _unitsForAttack.Count > 0)
             {
-                EnemyUnit _closestUnit = null;
-                // Despite the name, this picks the enemy with the fewest attackers, not the
-                // nearest. On a tie the first in list order wins.
-                var _count = 99999;
+                EnemyUnit _leastAttackedUnit = null;
+                // This picks the enemy with the fewest attackers, not the nearest. On a tie the
+                // first in list order wins.
+                var _fewestAttackers = 99999;
                 for (var _i = 0; _i < _unitsForAttack.Count; _i++)
                 {
                     var _enemy = _unitsForAttack[_i] as EnemyUnit;
                     if (_enemy != null)
                     {
                         var _attackersCount = _enemy.attackers.Count;
-                        if (_attackersCount < _count)
+                        if (_attackersCount < _fewestAttackers)
                         {
-                            _count = _attackersCount;
-                            _closestUnit = _enemy;
+                            _fewestAttackers = _attackersCount;
+                            _leastAttackedUnit = _enemy;
                         }
                     }
                 }
 
-                if (_closestUnit != null)
+                if (_leastAttackedUnit != null)
                 {
-                    _buildingUnit.OnChangedUnitForAttack(_closestUnit);
+                    _buildingUnit.OnChangedUnitForAttack(_leastAttackedUnit);
                 }
             }
         }
