@@ -1126,8 +1126,7 @@ namespace Buildings
         {
             // This tops the squad up to maxUnits. A zero or negative difference is rejected by the
             // overload.
-            var _numUnits = maxUnits - numAliveUnits;
-            ForceSpawnNewUnits(_numUnits);
+            ForceSpawnNewUnits(maxUnits - numAliveUnits);
         }
         private void ForceSpawnNewUnits(int _numUnits)
         {

@@ -185,9 +185,7 @@ namespace Buildings {
                 if (level < 0 || level >= levels.Length)
                     return null;
                 
-                GameObject _level = levels[level];
-
-                return _level;
+                return levels[level];
             }
         }
 

@@ -67,8 +67,7 @@ namespace Buildings {
                 _internalLevel = startingLevel;
                 for (int i = 1; i < _internalLevel; ++i)
                 {
-                    int price = PriceInLevel(i);
-                    placeController.totalCost += price;
+                    placeController.totalCost += PriceInLevel(i);
                 }
             }
 

@@ -1533,9 +1533,7 @@ namespace Buildings
 
 		public override int PriceInLevel(int _level)
 		{
-			int _price = _level;
-
-			switch (_price)
+			switch (_level)
 			{
 				// Only level 0 has a price here. Every other level returns 0.
 				case 0: return -50;

@@ -11,7 +11,7 @@ namespace Buildings.VitamineBuildings
             get
             {
                 if (_ring == null)
-                    _ring = GetComponent<VitamineBuildingRing>() as VitamineBuildingRing;
+                    _ring = GetComponent<VitamineBuildingRing>();
 
                 return _ring;
             }
