@@ -198,7 +198,7 @@ namespace Buildings {
 
                 // Marks the end of the chain at level 8; the separate check below also stops
                 // upgrades at the per-level cap.
-                if (_toLevel >= 8)
+                if (_toLevel >= totalMaxLevel)
                 {
                     button.SetEndUpgrade();
                 }
