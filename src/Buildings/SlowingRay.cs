@@ -33,14 +33,14 @@ namespace Buildings
 		/// Applies the slow first, then plays a random sound and draws the beam; a null unit
 		/// returns before any of that, so nothing is drawn.
 		/// </summary>
-		public void SlowDown(EnemyUnit _unit, float _slowDownSpeed, float _restoreTime)
+		public void SlowDown(EnemyUnit _unit, float _slowDownPercents, float _restoreTime)
 		{
 			if (_unit == null)
 				return;
 
 			// Passes the restore time through, so the slowdown wears off after _restoreTime
 			// seconds.
-			_unit.SlowDownByPercentsForSeconds(_slowDownSpeed, _restoreTime, null, false);
+			_unit.SlowDownByPercentsForSeconds(_slowDownPercents, _restoreTime, null, false);
 
 			if (beamSound != null)
 				beamSound.PlayRandom();
