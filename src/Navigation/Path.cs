@@ -113,9 +113,9 @@ namespace Navigation
 				PathNode pathNode = _path[i];
 				if (pathNode != null)
 				{
-					PathNode pathNode2 = (i < 0 || i >= _path.Count - 1) ? null : _path[i + 1];
-					pathNode.child = pathNode2;
-					pathNode.distanceToChild = ((pathNode2 == null) ? 0f : Vector3.Distance(pathNode.position, pathNode2.position));
+					PathNode nextNode = (i < 0 || i >= _path.Count - 1) ? null : _path[i + 1];
+					pathNode.child = nextNode;
+					pathNode.distanceToChild = ((nextNode == null) ? 0f : Vector3.Distance(pathNode.position, nextNode.position));
 				}
 			}
 		}
@@ -124,68 +124,68 @@ namespace Navigation
 		{
 			// Both ends snap to their nearest node. The index is -1 when the path is empty or
 			// every node is 99999 units or farther away.
-			int closestPointIndex = this.GetClosestPointIndex(_from);
-			if (closestPointIndex == -1)
+			int fromIndex = this.GetClosestPointIndex(_from);
+			if (fromIndex == -1)
 			{
 				Debug.Log("Error, not found closest point to _from");
 				return null;
 			}
-			int closestPointIndex2 = this.GetClosestPointIndex(_to);
-			if (closestPointIndex2 == -1)
+			int toIndex = this.GetClosestPointIndex(_to);
+			if (toIndex == -1)
 			{
 				Debug.Log("Error, not found closest point to _to");
 				return null;
 			}
-			List<Vector3> list = new List<Vector3>();
+			List<Vector3> points = new List<Vector3>();
 			if (_shortestPath)
 			{
-				this.CreateClosestPathTrunk(closestPointIndex, closestPointIndex2, ref list);
+				this.CreateClosestPathTrunk(fromIndex, toIndex, ref points);
 			}
 			else
 			{
-				this.CreatePathTrunk(closestPointIndex, closestPointIndex2, ref list);
+				this.CreatePathTrunk(fromIndex, toIndex, ref points);
 			}
 			// The last two trunk points and the target are resampled by Smooth with 3. That gives
 			// 3 samples on the first gap (t = 0, 1/3, 2/3) and 3 on the last (t = 0, 0.5, 1), so 6
 			// positions replace the 2 removed and the route ends on the target.
-			if (list.Count > 2)
+			if (points.Count > 2)
 			{
 				// The target keeps its x and y but takes z from the first trunk point.
-				Vector3 _point = new Vector3(_to.x, _to.y, list[0].z);
-				Vector3[] path = new Vector3[]
+				Vector3 target = new Vector3(_to.x, _to.y, points[0].z);
+				Vector3[] endPoints = new Vector3[]
 				{
-					list[list.Count - 2],
-					list[list.Count - 1],
-					_point
+					points[points.Count - 2],
+					points[points.Count - 1],
+					target
 				};
-				List<PathNode> list2 = new List<PathNode>();
-				this.Smooth<PathNode>(path, ref list2, 3);
-				list.RemoveRange(list.Count - 2, 2);
-				foreach (PathNode pathNode in list2)
+				List<PathNode> smoothedEnd = new List<PathNode>();
+				this.Smooth<PathNode>(endPoints, ref smoothedEnd, 3);
+				points.RemoveRange(points.Count - 2, 2);
+				foreach (PathNode pathNode in smoothedEnd)
 				{
-					list.Add(pathNode.position);
+					points.Add(pathNode.position);
 				}
 			}
 			else
 			{
 				// Short trunks append the target unchanged, with its own z.
-				list.Add(_to);
+				points.Add(_to);
 			}
 			// A value of 1 keeps these positions exactly, with no further smoothing.
-			return new Path(list.ToArray(), this.nodeRadius, 1);
+			return new Path(points.ToArray(), this.nodeRadius, 1);
 		}
 
 		private void CreateClosestPathTrunk(int _from, int _to, ref List<Vector3> _nodes)
 		{
-			float num = 0f;
-			float num2 = 0f;
+			float forwardDistance = 0f;
+			float backwardDistance = 0f;
 			for (int i = _from + 1; i <= _to - 1; i++)
 			{
 				if (i < 0 || i >= this.nodeCount)
 				{
 					break;
 				}
-				num += this.path[i].distanceToChild;
+				forwardDistance += this.path[i].distanceToChild;
 			}
 			for (int j = _from - 1; j > _to; j--)
 			{
@@ -193,7 +193,7 @@ namespace Navigation
 				{
 					break;
 				}
-				num2 += this.path[j].distanceToChild;
+				backwardDistance += this.path[j].distanceToChild;
 			}
 			if (_to < _from)
 			{
@@ -271,32 +271,32 @@ namespace Navigation
 		{
 			// Only nodes closer than 99999 units can be chosen. On ties the lowest index wins
 			// because the test is strict.
-			float num = 99999f;
-			int num2 = -1;
+			float closestDistance = 99999f;
+			int closestIndex = -1;
 			_found = false;
 			for (int i = 0; i < this.path.Count; i++)
 			{
-				float num3 = Vector3.Distance(this.path[i].position, _point);
-				if (num3 < num)
+				float distance = Vector3.Distance(this.path[i].position, _point);
+				if (distance < closestDistance)
 				{
-					num = num3;
-					num2 = i;
+					closestDistance = distance;
+					closestIndex = i;
 				}
 			}
-			_found = (num2 != -1);
-			return _found ? this.path[num2].position : Vector3.zero;
+			_found = (closestIndex != -1);
+			return _found ? this.path[closestIndex].position : Vector3.zero;
 		}
 
 		public int GetClosestPointIndex(Vector3 _point)
 		{
-			float num = 99999f;
+			float closestDistance = 99999f;
 			int result = -1;
 			for (int i = 0; i < this.path.Count; i++)
 			{
-				float num2 = Vector3.Distance(this.path[i].position, _point);
-				if (num2 < num)
+				float distance = Vector3.Distance(this.path[i].position, _point);
+				if (distance < closestDistance)
 				{
-					num = num2;
+					closestDistance = distance;
 					result = i;
 				}
 			}
@@ -305,35 +305,35 @@ namespace Navigation
 
 		public Vector3[] GetClosestPoints(Vector3 _point, float _range = 0.01f)
 		{
-			List<Vector3> list = new List<Vector3>();
+			List<Vector3> points = new List<Vector3>();
 			for (int i = 0; i < this.path.Count; i++)
 			{
 				Vector3 position = this.path[i].position;
-				float num = Vector3.Distance(position, _point);
-				if (num < _range)
+				float distance = Vector3.Distance(position, _point);
+				if (distance < _range)
 				{
-					list.Add(position);
+					points.Add(position);
 				}
 			}
 			// Sorted nearest first; the indexed variant below keeps node order instead.
-			list.Sort((Vector3 p1, Vector3 p2) => Vector3.Distance(p1, _point).CompareTo(Vector3.Distance(p2, _point)));
-			return list.ToArray();
+			points.Sort((Vector3 p1, Vector3 p2) => Vector3.Distance(p1, _point).CompareTo(Vector3.Distance(p2, _point)));
+			return points.ToArray();
 		}
 
 		public KeyValuePair<int, Vector3>[] GetClosestPointsWithIndexes(Vector3 _point, float _range = 0.01f)
 		{
-			List<KeyValuePair<int, Vector3>> list = new List<KeyValuePair<int, Vector3>>();
+			List<KeyValuePair<int, Vector3>> points = new List<KeyValuePair<int, Vector3>>();
 			for (int i = 0; i < this.path.Count; i++)
 			{
 				Vector3 position = this.path[i].position;
-				float num = Vector3.Distance(position, _point);
+				float distance = Vector3.Distance(position, _point);
 				// Strictly inside the range, so a node exactly _range away is left out.
-				if (num < _range)
+				if (distance < _range)
 				{
-					list.Add(new KeyValuePair<int, Vector3>(i, position));
+					points.Add(new KeyValuePair<int, Vector3>(i, position));
 				}
 			}
-			return list.ToArray();
+			return points.ToArray();
 		}
 
 		public bool Clicked()
@@ -348,16 +348,16 @@ namespace Navigation
 			Ray ray = Camera.main.ScreenPointToRay(_screenSpacePosition);
 			// Nodes are tested in list order, so clickedNode is the first node hit, not the one
 			// nearest the camera. It is left unchanged when nothing is hit.
-			int num = 0;
+			int index = 0;
 			foreach (PathNode pathNode in this.path)
 			{
-				float num2 = this.IntersectRaySphere(ray, pathNode.position, this.nodeRadius);
-				if (num2 != -1f)
+				float hitDistance = this.IntersectRaySphere(ray, pathNode.position, this.nodeRadius);
+				if (hitDistance != -1f)
 				{
-					this.clickedNode = num;
+					this.clickedNode = index;
 					return true;
 				}
-				num++;
+				index++;
 			}
 			return false;
 		}
@@ -369,15 +369,15 @@ namespace Navigation
 		/// </summary>
 		private float IntersectRaySphere(Ray _r, Vector3 _center, float _radius)
 		{
-			Vector3 lhs = _center - _r.origin;
-			float magnitude = lhs.magnitude;
-			float num = Vector3.Dot(lhs, _r.direction);
-			float num2 = _radius * _radius - (magnitude * magnitude - num * num);
-			if (num2 < 0f)
+			Vector3 toCenter = _center - _r.origin;
+			float distanceToCenter = toCenter.magnitude;
+			float projection = Vector3.Dot(toCenter, _r.direction);
+			float discriminant = _radius * _radius - (distanceToCenter * distanceToCenter - projection * projection);
+			if (discriminant < 0f)
 			{
 				return -1f;
 			}
-			return num - Mathf.Sqrt(num2);
+			return projection - Mathf.Sqrt(discriminant);
 		}
 
 		/// <summary>
@@ -400,36 +400,36 @@ namespace Navigation
 			}
 			for (int i = 0; i < _rawPath.Length - 1; i++)
 			{
-				Vector3 vector = _rawPath[i];
-				Vector3 vector2 = _rawPath[i + 1];
-				Vector3 vector3;
+				Vector3 p0 = _rawPath[i];
+				Vector3 p1 = _rawPath[i + 1];
+				Vector3 m0;
 				if (i > 0)
 				{
-					vector3 = 0.5f * (_rawPath[i + 1] - _rawPath[i - 1]);
+					m0 = 0.5f * (_rawPath[i + 1] - _rawPath[i - 1]);
 				}
 				else
 				{
-					vector3 = _rawPath[i + 1] - _rawPath[i];
+					m0 = _rawPath[i + 1] - _rawPath[i];
 				}
-				Vector3 vector4;
+				Vector3 m1;
 				if (i < _rawPath.Length - 2)
 				{
-					vector4 = 0.5f * (_rawPath[i + 2] - _rawPath[i]);
+					m1 = 0.5f * (_rawPath[i + 2] - _rawPath[i]);
 				}
 				else
 				{
-					vector4 = _rawPath[i + 1] - _rawPath[i];
+					m1 = _rawPath[i + 1] - _rawPath[i];
 				}
-				float num = 1f / (float)_numberOfPoints;
+				float step = 1f / (float)_numberOfPoints;
 				if (i == _rawPath.Length - 2)
 				{
 					// Divides by zero when _numberOfPoints is 1; callers here pass at least 2.
-					num = 1f / ((float)_numberOfPoints - 1f);
+					step = 1f / ((float)_numberOfPoints - 1f);
 				}
 				for (int j = 0; j < _numberOfPoints; j++)
 				{
-					float t = (float)j * num;
-					Vector3 pos = (2f * t * t * t - 3f * t * t + 1f) * vector + (t * t * t - 2f * t * t + t) * vector3 + (-2f * t * t * t + 3f * t * t) * vector2 + (t * t * t - t * t) * vector4;
+					float t = (float)j * step;
+					Vector3 pos = (2f * t * t * t - 3f * t * t + 1f) * p0 + (t * t * t - 2f * t * t + t) * m0 + (-2f * t * t * t + 3f * t * t) * p1 + (t * t * t - t * t) * m1;
 					// T must have a public constructor taking one Vector3, or Activator throws.
 					_path.Add((T)((object)Activator.CreateInstance(typeof(T), new object[]
 					{
