@@ -23,18 +23,18 @@ public class BELRIVEXLocalization : Localization
 		this.AssignLocalizations();
 		// English is always loaded, as the fallback table.
 		this.defaultLocalization = new BELRIVEXLocalizationFile("Localizations/en");
-		string text = "Localizations/" + base.LangID;
+		string filePath = "Localizations/" + base.LangID;
 		// A nonzero debug localization replaces the current language, and LangID is rewritten to
 		// the matching name so later checks agree.
 		if ((int)AutoSerializedAsset<ConfigDebug>.Asset.localization != 0)
 		{
-			text = "Localizations/" + AutoSerializedAsset<ConfigDebug>.Asset.localization.ToString();
+			filePath = "Localizations/" + AutoSerializedAsset<ConfigDebug>.Asset.localization.ToString();
 			base.LangID = AutoSerializedAsset<ConfigDebug>.Asset.localization.ToString().Replace("Localizations.", string.Empty);
 		}
 		// Set before the second table loads. A missing file leaves an empty table and is not
 		// retried.
 		this.localizationsLoaded = true;
-		this.localization = new BELRIVEXLocalizationFile(text);
+		this.localization = new BELRIVEXLocalizationFile(filePath);
 	}
 
 	public JSONObject GetJSONObject(string _key)

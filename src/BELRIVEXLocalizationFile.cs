@@ -29,48 +29,48 @@ public class BELRIVEXLocalizationFile : LocalizationFile
 		}
 		// A plain entry is one trimmed line "key":"value". Neither part may be empty or contain a
 		// double quote.
-		Regex regex = new Regex("^\"(?<name>[^\"]+)\":\"(?<value>[^\"]+)\"$");
+		Regex entryRegex = new Regex("^\"(?<name>[^\"]+)\":\"(?<value>[^\"]+)\"$");
 		// A line of only "key": opens a block. Later non-blank, non-comment lines are joined with
 		// newlines up to and including the first line that is exactly "}", then parsed as JSON.
-		Regex regex2 = new Regex("^\"(?<name>[^\"]+)\":$");
-		int num = 0;
+		Regex blockRegex = new Regex("^\"(?<name>[^\"]+)\":$");
+		int lineNumber = 0;
 		using (StringReader stringReader = new StringReader(textAsset.text))
 		{
 			string text;
 			while ((text = stringReader.ReadLine()) != null)
 			{
-				num++;
+				lineNumber++;
 				text = text.Trim();
-				Match match = regex.Match(text);
+				Match match = entryRegex.Match(text);
 				if (match.Success)
 				{
-					string value = match.Groups["name"].Value;
-					string value2 = match.Groups["value"].Value;
-					object value3 = string.Empty;
+					string key = match.Groups["name"].Value;
+					string entryValue = match.Groups["value"].Value;
+					object existingValue = string.Empty;
 					// A repeated plain key keeps its first value and logs an error.
-					if (this.data.TryGetValue(value, out value3))
+					if (this.data.TryGetValue(key, out existingValue))
 					{
-						Debug.LogError("Error, key " + value + " already exists!");
+						Debug.LogError("Error, key " + key + " already exists!");
 					}
 					else
 					{
-						this.data.Add(value, value2);
+						this.data.Add(key, entryValue);
 					}
 				}
 				else if (!(text == string.Empty) && !(text == " ") && !(text == "\t") && !text.StartsWith("\\") && !text.StartsWith("//"))
 				{
-					match = regex2.Match(text);
+					match = blockRegex.Match(text);
 					if (match.Success)
 					{
-						string text2 = string.Empty;
-						string value4 = match.Groups["name"].Value;
+						string blockText = string.Empty;
+						string blockKey = match.Groups["name"].Value;
 						while ((text = stringReader.ReadLine()) != null)
 						{
-							num++;
+							lineNumber++;
 							text = text.Trim();
 							if (!(text == string.Empty) && !(text == " ") && !(text == "\t") && !text.StartsWith("\\") && !text.StartsWith("//"))
 							{
-								text2 = text2 + text + "\n";
+								blockText = blockText + text + "\n";
 								if (text == "}")
 								{
 									break;
@@ -79,7 +79,7 @@ public class BELRIVEXLocalizationFile : LocalizationFile
 						}
 						// Block keys go straight to Add, so a key already present throws
 						// ArgumentException instead of being logged.
-						this.data.Add(value4, new JSONObject(text2));
+						this.data.Add(blockKey, new JSONObject(blockText));
 					}
 				}
 			}
