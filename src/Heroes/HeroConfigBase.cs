@@ -229,14 +229,14 @@ namespace Heroes
             }
         }
 
-        string _spentlevelKeyPoints;
-        private string spentLevelKeyPoints
+        string _spentLevelPointsKey;
+        private string spentLevelPointsKey
         {
             get
             {
-                if (_spentlevelKeyPoints==null)
-                    _spentlevelKeyPoints = "HR_SpentLevel_" + name;
-                return _spentlevelKeyPoints;
+                if (_spentLevelPointsKey==null)
+                    _spentLevelPointsKey = "HR_SpentLevel_" + name;
+                return _spentLevelPointsKey;
             }
         }
 
@@ -244,13 +244,13 @@ namespace Heroes
         {
             get
             {
-                if (!PlayerPrefs.HasKey(spentLevelKeyPoints))
+                if (!PlayerPrefs.HasKey(spentLevelPointsKey))
                     spentLevelPoints = 0;
-                return PlayerPrefs.GetFloat(spentLevelKeyPoints);
+                return PlayerPrefs.GetFloat(spentLevelPointsKey);
             }
             set
             {
-                PlayerPrefs.SetFloat(spentLevelKeyPoints, value);
+                PlayerPrefs.SetFloat(spentLevelPointsKey, value);
             }
         }
 
