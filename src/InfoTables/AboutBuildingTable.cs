@@ -149,9 +149,9 @@ namespace InfoTables
             if(_rows == null) {
                 return;
             }
-            foreach(var key in _rows) {
-                if(key.Value != null) {
-                    Destroy(key.Value.gameObject);
+            foreach(var row in _rows) {
+                if(row.Value != null) {
+                    Destroy(row.Value.gameObject);
                 }
             }
             _rows.Clear();

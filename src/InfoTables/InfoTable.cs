@@ -221,15 +221,15 @@ namespace InfoTables
         {
             // Each new column is a copy of the description mesh, so it takes the description's
             // font and style.
-            GameObject ngo = Instantiate(description.gameObject) as GameObject;
-            if (ngo == null) {
+            GameObject columnObject = Instantiate(description.gameObject) as GameObject;
+            if (columnObject == null) {
                 Debug.Log("Error, unable to instantiate new column!");
                 return null;
             }
-            ngo.name = _key;
-            Transform ngoTrans = ngo.transform;
-            tk2dTextMesh ngoTextMesh = ngo.GetComponent<tk2dTextMesh>();
-            if (ngoTextMesh == null) {
+            columnObject.name = _key;
+            Transform columnTransform = columnObject.transform;
+            tk2dTextMesh columnText = columnObject.GetComponent<tk2dTextMesh>();
+            if (columnText == null) {
                 Debug.Log("Error, instantiated object doesnt contain tk2dTextMesh!");
                 return null;
             }
@@ -242,9 +242,9 @@ namespace InfoTables
                 _lastWereIconAdded = false;
             }
 
-            ngoTrans.parent = columnsContainer;
-            ngoTrans.localPosition = new Vector3(0, _contentOffset, 0);
-            ngoTrans.localScale = Vector3.one;
+            columnTransform.parent = columnsContainer;
+            columnTransform.localPosition = new Vector3(0, _contentOffset, 0);
+            columnTransform.localScale = Vector3.one;
             string text = string.Empty;
             if (_localizedKey == null) {
                 text = _key + ": " + _value;
@@ -252,12 +252,12 @@ namespace InfoTables
             else {
                 text = _localizedKey + ": " + _value;
             }
-            ngoTextMesh.text = text;
-            ngoTextMesh.Commit();
-            _contentOffset -= ngoTextMesh.size.y + _padding.y;
+            columnText.text = text;
+            columnText.Commit();
+            _contentOffset -= columnText.size.y + _padding.y;
             // Icons that follow start again at the left edge.
             _iconContentOffset = 0;
-            return ngoTextMesh;
+            return columnText;
         }
 
         protected override void OnAddAttackIcon(InfoTableItem info)

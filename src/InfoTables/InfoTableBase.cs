@@ -103,8 +103,8 @@ namespace InfoTables
 
             // Old rows are cleared first so that filling twice never shows duplicates.
             OnDataUpdated();
-            foreach(var service in _content.infoData) {
-                InfoTableItem curItem = service.Value;
+            foreach(var entry in _content.infoData) {
+                InfoTableItem curItem = entry.Value;
                 object curValue = curItem.localizedValue;
                 bool hasBuilding = building != null;
                 // Only boxed floats get rounding and bonuses; ints and strings pass through
@@ -124,7 +124,7 @@ namespace InfoTables
                 // Bonuses need a building on the controller and only touch float values.
                 if(hasBuilding && isCurValueFloat && includeBonuses)
                 {
-                    switch(service.Key)
+                    switch(entry.Key)
                     {
                         case "attack":
                         case "damage":
@@ -151,7 +151,7 @@ namespace InfoTables
 
                 curItem.finalValue = curValue;
 
-                switch(service.Key) {
+                switch(entry.Key) {
                     case "attack":
                     case "damage":
                         OnAddAttackIcon(curItem);
