@@ -40,9 +40,9 @@ namespace Controls
 			}
 		}
 
-		protected void OnIndicator(System.Action<int, UpgradeIndicator> indicator)
+		protected void OnIndicator(System.Action<int, UpgradeIndicator> _action)
 		{
-			if (indicator == null || upgradeIndicators.Length <= 0) {
+			if (_action == null || upgradeIndicators.Length <= 0) {
 				return;
 			}
 
@@ -51,7 +51,7 @@ namespace Controls
 			int id = 0;
 			foreach(var upgradeIndicator in upgradeIndicators) {
 				if (upgradeIndicator != null) {
-					indicator(id++, upgradeIndicator);
+					_action(id++, upgradeIndicator);
 				}
 			}
 		}

@@ -271,25 +271,25 @@ namespace Controls
 				return;
 			}
 
-			var levelControlPrefab = MonoSingleton<ResourceManager>.GetInstance().GetObject<Control>(ResourceType.UI, _prefabName);
-			if (levelControlPrefab == null) {
+			var levelControl = MonoSingleton<ResourceManager>.GetInstance().GetObject<Control>(ResourceType.UI, _prefabName);
+			if (levelControl == null) {
 				Debug.Log("Error, Control prefab " + _prefabName + " not found!");
 				return;
 			}
 
 			// The level object is named by its identifier, because SetControlsLevel finds it by
 			// child name.
-			levelControlPrefab.name = _levelIdentifier;
-			levelControlPrefab.transform.parent = transform;
-			levelControlPrefab.transform.localScale = Vector3.one;
-			levelControlPrefab.transform.localPosition = Vector3.zero;
+			levelControl.name = _levelIdentifier;
+			levelControl.transform.parent = transform;
+			levelControl.transform.localScale = Vector3.one;
+			levelControl.transform.localPosition = Vector3.zero;
 
 			if (_controlAction != null) {
-				_controlAction(levelControlPrefab);
+				_controlAction(levelControl);
 			}
 
-			levels[_levelIdentifier] = levelControlPrefab;
-			levelControlPrefab.SetActive(false);
+			levels[_levelIdentifier] = levelControl;
+			levelControl.SetActive(false);
 		}
 
 		/// <summary>
@@ -395,8 +395,8 @@ namespace Controls
 		/// <summary>
 		/// Call action for all control levels, mostly used for set ActionID's.
 		/// </summary>
-		/// <param name="_contolAction">Callback control action.</param>
-		public void OnControl(System.Action<int, Control> _contolAction)
+		/// <param name="_controlAction">Callback control action.</param>
+		public void OnControl(System.Action<int, Control> _controlAction)
 		{
 			if (levels == null) {
 				return;
@@ -404,8 +404,8 @@ namespace Controls
 
 			int i = 0;
 			foreach (var level in levels) {
-				if (_contolAction != null) {
-					_contolAction(i++, level.Value);
+				if (_controlAction != null) {
+					_controlAction(i++, level.Value);
 				}
 			}
 		}
