@@ -21,14 +21,14 @@ public class NavigationController : MonoSingleton<NavigationController>
 			if (!(transform == null))
 			{
 				Debug.Log("Generating path " + transform.name);
-				RawPath component = transform.GetComponent<RawPath>();
+				RawPath rawPath = transform.GetComponent<RawPath>();
 				// The index advances even when GeneratePath returns null, so after a failure a
 				// RawPath's index no longer matches its position in paths.
-				component.SetPathIndex(this._pathIndex++);
-				Navigation.Path path = component.GeneratePath();
+				rawPath.SetPathIndex(this._pathIndex++);
+				Navigation.Path path = rawPath.GeneratePath();
 				if (path != null)
 				{
-					path.rawPath = component;
+					path.rawPath = rawPath;
 					this.paths.Add(path);
 				}
 			}

@@ -69,12 +69,12 @@ public class SpriteAnimatorEvent : MonoBehaviourAG
             return;
         }
 
-        tk2dBaseSprite _t_Sprite = animation.Sprite;
-        if (_t_Sprite != null)
+        tk2dBaseSprite _sprite = animation.Sprite;
+        if (_sprite != null)
         {
-            Color _color = _t_Sprite.color;
+            Color _color = _sprite.color;
             _color.a = _alpha;
-            _t_Sprite.color = _color;
+            _sprite.color = _color;
         }
     }
 

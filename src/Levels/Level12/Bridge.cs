@@ -86,7 +86,7 @@ namespace Levels.Level12 {
             damagedSprite.SetActive(true);
             undamagedSprite.SetActive(false);
             destroyAnimation.SetActive(true);
-            destroyAnimation.AnimationCompleted += new System.Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(OnBrigdeDamaged);
+            destroyAnimation.AnimationCompleted += new System.Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(OnBridgeDamaged);
             destroyAnimation.Play();
 
             healthIndicator.SetActive(false);
@@ -167,7 +167,7 @@ namespace Levels.Level12 {
             }
         }
 
-        protected virtual void OnBrigdeDamaged(tk2dSpriteAnimator _animator,tk2dSpriteAnimationClip _clip)
+        protected virtual void OnBridgeDamaged(tk2dSpriteAnimator _animator,tk2dSpriteAnimationClip _clip)
         {
             damagedSprite.SetActive(true);
             destroyAnimation.SetActive(false);
