@@ -10,7 +10,7 @@ public class BELRIVEXLocalization : Localization
 		get
 		{
 			// Enum.Parse throws when LangID is not one of the Localizations names.
-			return (BELRIVEXLocalization.Localizations)((int)Enum.Parse(typeof(BELRIVEXLocalization.Localizations), base.LangID));
+			return (BELRIVEXLocalization.Localizations)Enum.Parse(typeof(BELRIVEXLocalization.Localizations), base.LangID);
 		}
 	}
 

@@ -99,7 +99,7 @@ public partial class UIAnimatedWindow<T> : MonoSingletonFromScene<T>, IUIWindow 
     }
 
     protected BELRIVEXLocalization localization {
-        get { return (BELRIVEXLocalization)(object)MonoSingletonPersistent<Localization>.GetInstance(); }
+        get { return (BELRIVEXLocalization)MonoSingletonPersistent<Localization>.GetInstance(); }
     }
 
     public void ScaleByDPI() {

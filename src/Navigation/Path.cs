@@ -420,21 +420,21 @@ namespace Navigation
 				{
 					m1 = _rawPath[i + 1] - _rawPath[i];
 				}
-				float step = 1f / (float)_numberOfPoints;
+				float step = 1f / _numberOfPoints;
 				if (i == _rawPath.Length - 2)
 				{
 					// Divides by zero when _numberOfPoints is 1; callers here pass at least 2.
-					step = 1f / ((float)_numberOfPoints - 1f);
+					step = 1f / (_numberOfPoints - 1f);
 				}
 				for (int j = 0; j < _numberOfPoints; j++)
 				{
-					float t = (float)j * step;
+					float t = j * step;
 					Vector3 pos = (2f * t * t * t - 3f * t * t + 1f) * p0 + (t * t * t - 2f * t * t + t) * m0 + (-2f * t * t * t + 3f * t * t) * p1 + (t * t * t - t * t) * m1;
 					// T must have a public constructor taking one Vector3, or Activator throws.
-					_path.Add((T)((object)Activator.CreateInstance(typeof(T), new object[]
+					_path.Add((T)Activator.CreateInstance(typeof(T), new object[]
 					{
 						pos
-					})));
+					}));
 				}
 			}
 		}
