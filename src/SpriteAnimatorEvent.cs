@@ -103,8 +103,7 @@ public class SpriteAnimatorEvent : MonoBehaviourAG
     /// </summary>
     public override void SetActive(bool _active)
     {
-        bool _oldActive = gameObject.activeSelf;
-        if (_oldActive == _active)
+        if (gameObject.activeSelf == _active)
         {
             return;
         }

@@ -35,8 +35,7 @@ namespace Spartial
         {
             // Half-open: points on max edges fall outside, so adjoining cells never both claim a
             // point.
-            var result = ( (point.x >= min.x) && (point.x < max.x) && (point.y >= min.y) && (point.y < max.y) );
-            return result;
+            return ( (point.x >= min.x) && (point.x < max.x) && (point.y >= min.y) && (point.y < max.y) );
         }
 
         /// <summary>

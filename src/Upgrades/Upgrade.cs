@@ -154,8 +154,7 @@ namespace Upgrades
 		/// </summary>
 		public string GetLevelKey(Level level)
 		{
-			string levelKey = this.name + "." + level;
-			return levelKey;
+			return this.name + "." + level;
 		}
 		
 		public void AddLevel(string level)

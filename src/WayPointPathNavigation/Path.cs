@@ -591,8 +591,7 @@ namespace WayPointPathNavigation
             if (results.Count < 1)
                 return null;
 
-            var closestNode = results.MinBy(_node => _node.DistanceTo(_point));
-            return closestNode;
+            return results.MinBy(_node => _node.DistanceTo(_point));
         }
 
         public bool PathClicked(Vector2 _position)
