@@ -181,10 +181,10 @@ public class AnimationController
     
     public void SetAlpha(float _alpha)
     {
-        var _det = animations.GetEnumerator();
-        while(_det.MoveNext())
+        var _enumerator = animations.GetEnumerator();
+        while(_enumerator.MoveNext())
         {
-            var _animator = _det.Current.Value;
+            var _animator = _enumerator.Current.Value;
             if (_animator != null)
             {
                 _animator.SetAlpha(_alpha);

@@ -48,13 +48,13 @@ public class tk2dAnimationController : Singleton<tk2dAnimationController>
     /// </summary>
     public void OnAnimation(Action<tk2dAnimationData> _action)
     {
-        var _det = _animations.GetEnumerator();
-        while (_det.MoveNext())
+        var _enumerator = _animations.GetEnumerator();
+        while (_enumerator.MoveNext())
         {
-            var _d = _det.Current.Value;
-            if (_d != null)
+            var _data = _enumerator.Current.Value;
+            if (_data != null)
             {
-                _action(_d);
+                _action(_data);
             }
         }
     }

@@ -111,14 +111,14 @@ namespace Spartial
 				while(sy < gridSize.y)
 				{
 					Vector2 column = origin + new Vector2(sx, sy);
-					grid[CorrectPosition(column)] = new GridColumn(column, oneBlockSize);
+					grid[GridIndex(column)] = new GridColumn(column, oneBlockSize);
 					sy += oneBlockSize.y;
 				}
 				sx += oneBlockSize.x;
 			}
 		}
 		
-		private int CorrectPosition(Vector2 pos)
+		private int GridIndex(Vector2 pos)
 		{
 			// Shifts the position so the field spans 0..1 on each axis. Multiplying by 10 then
 			// gives a cell coordinate of 0..10, and rows are laid out intGridSize.x slots apart.
@@ -149,7 +149,7 @@ namespace Spartial
 		
 		public GridColumn GetGridColumn(Vector2 position)
 		{
-			int c = CorrectPosition(position);
+			int c = GridIndex(position);
 			// Returns null when the index falls outside the array, so callers must handle
 			// positions off the field.
 			if(grid == null || c < 0 || c >= grid.Length) return null;
