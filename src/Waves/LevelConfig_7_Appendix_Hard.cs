@@ -49,11 +49,11 @@ namespace Waves
 
 		protected override void SetupWaves()
 		{
-			// num is the first wave's start time and num2 is the running total of the gaps. Each
+			// delta is the first wave's start time and timeAddition is the running total of the gaps. Each
 			// wave starts at 16 plus all earlier gaps, so changing one gap moves every later wave.
-			float num = 16f;
-			float num2 = 0f;
-			WaveData waveData = new WaveData(0, num + num2, false);
+			float delta = 16f;
+			float timeAddition = 0f;
+			WaveData waveData = new WaveData(0, delta + timeAddition, false);
 			// Each block is preceded by the path and time it belongs to. Times count from the
 			// wave's own start and begin again for each path. Here path 1's block at 9s is listed
 			// after path 0's at 5s.
@@ -67,8 +67,8 @@ namespace Waves
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 2f);
 			this.AddNewWave(waveData);
 			// The second wave starts at 16 + 25 = 41s.
-			num2 += 25f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 25f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Angina_Pro, 2f);
@@ -80,8 +80,8 @@ namespace Waves
 			waveData.SetTimeMove(14f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Cold_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 35f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 35f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Angina_Pro, 3f);
@@ -94,8 +94,8 @@ namespace Waves
 			waveData.SetTimeMove(21f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Cold_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 40f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 40f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Angina_Pro, 3f);
@@ -108,20 +108,20 @@ namespace Waves
 			waveData.SetTimeMove(18f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Cold_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 45f;
-			waveData = new WaveData(0, num + num2, true);
+			timeAddition += 45f;
+			waveData = new WaveData(0, delta + timeAddition, true);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			// The float counter steps by exactly 1, so the loop runs for 0 to 4. It adds ten
 			// Cold_Pro, a pair every 2s from 0s to 8s.
-			for (float num3 = 0f; num3 < 5f; num3 += 1f)
+			for (float i = 0f; i < 5f; i += 1f)
 			{
-				waveData.AddUnit(new UnitData(UnitTypes.Cold_Pro, 0f + num3 * 2f, 1, 0));
-				waveData.AddUnit(new UnitData(UnitTypes.Cold_Pro, 0f + num3 * 2f, 2, 1));
+				waveData.AddUnit(new UnitData(UnitTypes.Cold_Pro, 0f + i * 2f, 1, 0));
+				waveData.AddUnit(new UnitData(UnitTypes.Cold_Pro, 0f + i * 2f, 2, 1));
 			}
 			this.AddNewWave(waveData);
-			num2 += 45f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 45f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseSpiderPlus(UnitTypes.Cold);
@@ -130,8 +130,8 @@ namespace Waves
 			waveData.SetTimeMove(12f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Nicotine, 3f);
 			this.AddNewWave(waveData);
-			num2 += 35f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 35f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseSpider(UnitTypes.Cold_Pro);
@@ -145,8 +145,8 @@ namespace Waves
 			waveData.SetTimeMove(28f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Nicotine, 4f);
 			this.AddNewWave(waveData);
-			num2 += 55f;
-			waveData = new WaveData(0, num + num2, true);
+			timeAddition += 55f;
+			waveData = new WaveData(0, delta + timeAddition, true);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Flu, 3f);
@@ -173,8 +173,8 @@ namespace Waves
 			waveData.SetTimeMove(32f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 60f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 60f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefense666(UnitTypes.Cold_Pro, UnitTypes.Pneumococcus);
@@ -182,8 +182,8 @@ namespace Waves
 			waveData.SetTimeMove(15f);
 			waveData.SetWaveBlockDefense666(UnitTypes.Cold_Pro, UnitTypes.Pneumococcus);
 			this.AddNewWave(waveData);
-			num2 += 35f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 35f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 6f);
@@ -196,8 +196,8 @@ namespace Waves
 			waveData.SetTimeMove(17f);
 			waveData.SetWaveBlockDefenseSpider(UnitTypes.Cold_Pro);
 			this.AddNewWave(waveData);
-			num2 += 50f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 50f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTriangleR(UnitTypes.DunaWorm);
@@ -214,8 +214,8 @@ namespace Waves
 			waveData.SetTimeMove(20f);
 			waveData.SetWaveBlockDefenseTriangleR(UnitTypes.DunaWorm);
 			this.AddNewWave(waveData);
-			num2 += 50f;
-			waveData = new WaveData(0, num + num2, true);
+			timeAddition += 50f;
+			waveData = new WaveData(0, delta + timeAddition, true);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Cold_Pro, 3f, 4f);
@@ -234,8 +234,8 @@ namespace Waves
 			waveData.SetTimeMove(30f);
 			waveData.SetWaveBlockDefenseKoso(UnitTypes.Flu);
 			this.AddNewWave(waveData);
-			num2 += 50f;
-			waveData = new WaveData(0, num + num2, true);
+			timeAddition += 50f;
+			waveData = new WaveData(0, delta + timeAddition, true);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.DunaWorm, 2f);
@@ -258,10 +258,10 @@ namespace Waves
 			waveData.SetTimeMove(15f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.DunaWorm, 1f);
 			this.AddNewWave(waveData);
-			num2 += 45f;
+			timeAddition += 45f;
 			// This is the last wave, starting at 16 + 570 = 586s. It sends nothing on path 0 and
 			// begins on path 1.
-			waveData = new WaveData(0, num + num2, true);
+			waveData = new WaveData(0, delta + timeAddition, true);
 			waveData.SetPathIndex(1);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.DunaWorm, 3f, 0, 1f);
@@ -281,7 +281,7 @@ namespace Waves
 			waveData.SetTimeMove(21f);
 			waveData.SetWaveBlockDefenseTriangleR(UnitTypes.Cold_Pro);
 			this.AddNewWave(waveData);
-			num2 += 45f;
+			timeAddition += 45f;
 		}
 	}
 }

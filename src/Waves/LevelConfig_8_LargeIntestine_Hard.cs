@@ -58,9 +58,9 @@ namespace Waves
 		{
 			// The schedule follows the same cumulative pattern. Waves start at 16, 36, 61, 91,
 			// 126, 166, 201, 221, 261, 326, 386, 446 and 506s.
-			float num = 16f;
-			float num2 = 0f;
-			WaveData waveData = new WaveData(0, num + num2, false);
+			float delta = 16f;
+			float timeAddition = 0f;
+			WaveData waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseCikCak(UnitTypes.Cold_Pro, 4f);
@@ -70,8 +70,8 @@ namespace Waves
 			waveData.SetTimeMove(8f);
 			waveData.SetWaveBlockDefenseCikCak(UnitTypes.Angina_Pro, 4f);
 			this.AddNewWave(waveData);
-			num2 += 20f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 20f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseCikCak(UnitTypes.Cold_Pro, 4f);
@@ -83,8 +83,8 @@ namespace Waves
 			waveData.SetTimeMove(14f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 1f);
 			this.AddNewWave(waveData);
-			num2 += 25f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 25f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Angina_Pro, 3f);
@@ -98,8 +98,8 @@ namespace Waves
 			waveData.SetTimeMove(15f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Cold_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 30f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 30f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTriangleR(UnitTypes.Angina_Pro);
@@ -115,8 +115,8 @@ namespace Waves
 			waveData.SetTimeMove(18f);
 			waveData.SetWaveBlockDefensePlus(UnitTypes.Angina_Pro);
 			this.AddNewWave(waveData);
-			num2 += 35f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 35f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTriangleR(UnitTypes.Cold_Pro);
@@ -132,8 +132,8 @@ namespace Waves
 			waveData.SetTimeMove(21f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 4f);
 			this.AddNewWave(waveData);
-			num2 += 40f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 40f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Angina_Pro, 3f);
@@ -145,8 +145,8 @@ namespace Waves
 			waveData.SetTimeMove(15f);
 			waveData.SetWaveBlockDefenseQuad(UnitTypes.Angina_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 35f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 35f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			// Both paths release Alcohol at 0s. Only a 20s gap follows, the shortest in this
 			// level, so the next wave starts at 221s.
@@ -156,8 +156,8 @@ namespace Waves
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Alcohol, 1f);
 			this.AddNewWave(waveData);
-			num2 += 20f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 20f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			// From here, AlcoholA goes on path 0 and AlcoholB on path 1. The same split is used
@@ -167,11 +167,11 @@ namespace Waves
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.AlcoholB, 4f, 0, 1f);
 			this.AddNewWave(waveData);
-			num2 += 40f;
+			timeAddition += 40f;
 			// Path 1 repeats path 0 block for block and time for time. The only difference is the
 			// Alcohol variant. An edit to one path changes that symmetry unless the other is
 			// edited too.
-			waveData = new WaveData(0, num + num2, true);
+			waveData = new WaveData(0, delta + timeAddition, true);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTeR(UnitTypes.Cold_Pro);
@@ -196,8 +196,8 @@ namespace Waves
 			waveData.SetWaveBlockDefensePlus(UnitTypes.Cold_Pro);
 			this.AddNewWave(waveData);
 			// This 65s gap is the longest in the level, so wave 10 starts at 16 + 310 = 326s.
-			num2 += 65f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 65f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseQuad2(UnitTypes.Cold_Pro, 4f, 1f);
@@ -223,8 +223,8 @@ namespace Waves
 			waveData.SetTimeMove(33f);
 			waveData.SetWaveBlockDefenseQuad2(UnitTypes.Cold_Pro, 1f);
 			this.AddNewWave(waveData);
-			num2 += 60f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 60f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 4f);
@@ -249,8 +249,8 @@ namespace Waves
 			waveData.SetTimeMove(20f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Cold_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 60f;
-			waveData = new WaveData(0, num + num2, false);
+			timeAddition += 60f;
+			waveData = new WaveData(0, delta + timeAddition, false);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 3f);
@@ -278,10 +278,10 @@ namespace Waves
 			waveData.SetTimeMove(30f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Cold_Pro, 3f);
 			this.AddNewWave(waveData);
-			num2 += 60f;
+			timeAddition += 60f;
 			// The final wave starts at 16 + 490 = 506s. The gap added after it is the last change
-			// to num2.
-			waveData = new WaveData(0, num + num2, true);
+			// to timeAddition.
+			waveData = new WaveData(0, delta + timeAddition, true);
 			waveData.SetPathIndex(0);
 			waveData.SetTimeMove(0f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Angina_Pro, 3f);
@@ -327,7 +327,7 @@ namespace Waves
 			waveData.SetTimeMove(32f);
 			waveData.SetWaveBlockDefenseTail(UnitTypes.Volt, 1f);
 			this.AddNewWave(waveData);
-			num2 += 60f;
+			timeAddition += 60f;
 		}
 	}
 }
