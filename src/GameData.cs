@@ -201,10 +201,6 @@ public class GameData : Singleton<GameData>
         if (_numPills > prevLevelPillsCount)
         {
             data.SetNumPillsInDifficulty(_difficulty, _numPills);
-        }
-
-        if (_numPills > prevLevelPillsCount)
-        {
             var diff = _numPills - prevLevelPillsCount;
             
             if(_setTotalPills)
