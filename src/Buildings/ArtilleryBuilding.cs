@@ -769,16 +769,12 @@ namespace Buildings {
                 }
             }
         }
-        /// <summary>
-        /// The bonus is added to the raw value here, and the Cannon getters apply bonuses on top of
-        /// that again.
-        /// </summary>
         private void SetCannonShootRate(float _rate) {
-            cannon.shootRate = _rate + speedBonusPercentsClamped;
+            cannon.shootRate = _rate;
         }
 
         private void SetCannonDamage(float _damage) {
-            cannon.shootDamage = _damage + damageBonusPercentsClamped;
+            cannon.shootDamage = _damage;
         }
 
         private void SetSwampDamage(float _damage) {

@@ -112,10 +112,6 @@ namespace NewUnits
             position = _to;
         }
 
-        /// <summary>
-        /// id counts only non-null units, so it matches the slot index only while no earlier slot
-        /// is empty.
-        /// </summary>
         public void OnUnit(Action<int, BloodPlate> _action)
         {
             if (_action == null)
@@ -129,8 +125,8 @@ namespace NewUnits
                 if (unit != null)
                 {
                     _action(id, unit);
-                    id++;
                 }
+                id++;
             }
         }
 

@@ -31,8 +31,7 @@ namespace Units
       {
         tk2dSpriteAnimator animator = animations[i];
 
-        // A null entry stops the loop, leaving later animators unhooked and visible.
-        if (animator == null) return;
+        if (animator == null) continue;
 
         animator.AnimationCompleted       += OnAnimationEnd;
         animator.AnimationEventTriggered  += OnAnimationEvent;
@@ -66,7 +65,7 @@ namespace Units
             {
               tk2dSpriteAnimator other = animations[i];
 
-              if (other == null) return;
+              if (other == null) continue;
 
               other.SetActive(false);
             }

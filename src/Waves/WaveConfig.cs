@@ -240,12 +240,10 @@ namespace Waves
         {
             get
             {
-                // Reads the cached field directly, so this returns 0 until lastWave has been read
-                // at least once.
-                if (_lastWave == null)
+                if (lastWave == null)
                     return 0;
 
-                return _lastWave.time;
+                return lastWave.time;
             }
         }
         //==================================
