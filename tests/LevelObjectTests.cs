@@ -47,6 +47,37 @@ public class LevelObjectTests : GameTest
 	}
 
 	[Fact]
+	public void AWorkerWithAnEmptyAnimationSlotStillPlaysItsOthersAndLoadsItsSound()
+	{
+		tk2dSpriteAnimator[] animations = null;
+		Engine.RegisterScene("Level_Workers", () =>
+		{
+			GameObject go = new GameObject("Worker");
+			go.SetActive(false);	// wired before Awake, as the scene holds it
+			animations = new[] { Animator("Idle", go), null, Animator("Working", go) };
+			go.AddComponent<Units.WorkerWithDrill>().animations = animations;
+			go.SetActive(true);
+		});
+		Application.LoadLevel("Level_Workers");
+		Run(5f);
+
+		tk2dSpriteAnimator shown = Assert.Single(animations, animator => animator != null && animator.gameObject.activeSelf);
+		Assert.True(shown.Playing);
+		Assert.Contains(SoundEffects.SoundManager.GetInstance().GetComponents<AudioSource>(), source => source.clip.name == "SND_Drill_Ambient");
+		AssertNoException();
+	}
+
+	/// <summary>An animator on a child, its default clip a looping one of two frames.</summary>
+	static tk2dSpriteAnimator Animator(string name, GameObject parent)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		tk2dSpriteAnimator animator = go.AddComponent<tk2dSpriteAnimator>();
+		animator.Library = new tk2dSpriteAnimation { clips = new[] { new tk2dSpriteAnimationClip { name = name, fps = 4, frames = new[] { new tk2dSpriteAnimationFrame(), new tk2dSpriteAnimationFrame() } } } };
+		return animator;
+	}
+
+	[Fact]
 	public void ThePathOfLevel6UnhidesWhilePausedAndPlayResumesWhenItsAnimationEnds()
 	{
 		PathUnhide unhide = null;

@@ -60,7 +60,7 @@ public class LevelConfig_TwoWaves : LevelConfig_Tiny
 
 /// <summary>
 /// Builds the scenes a level needs (loading curtain, the level, HUD, summary, pause menu) as the
-/// scenes hold them, and registers them and the unit prefab with the engine.
+/// scenes hold them, and registers them and the unit and wave-thumb prefabs with the engine.
 /// </summary>
 public static class LevelScene
 {
@@ -89,6 +89,7 @@ public static class LevelScene
 		Engine.RegisterScene("UIGamePaused", BuildPaused);
 		GuideScene.RegisterEnemyTips();
 		RegisterUnit("Angina");
+		Engine.RegisterResource("UI/InjectionWaveThumb", new GameObject("InjectionWaveThumb"));
 	}
 
 	static GameObject Go(string name, GameObject parent = null)
@@ -165,6 +166,10 @@ public static class LevelScene
 		speed.container = speed.gameObject;
 		speed.speedText = Add<tk2dTextMesh>("Text", speed.gameObject);
 		Add<tk2dUIItem>("Button", speed.gameObject);
+
+		Injection injection = Go("Injection", hud.gameObject).AddComponent<Injection>();
+		injection.fluidSprite = Add<tk2dSlicedSprite>("Fluid", injection.gameObject);
+		injection.thumbContainer = Go("Thumbs", injection.gameObject).transform;
 	}
 
 	static void BuildSummary()

@@ -1,3 +1,4 @@
+using System.Linq;
 using HUD;
 using Levels;
 using UI;
@@ -123,6 +124,22 @@ public class LevelTests : GameTest
 		Assert.Equal(3, player.pills);
 		Assert.Equal("10", summary.numDiamonds.text);
 		Assert.Equal(0f, Time.timeScale);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void TheInjectionBarFillsTowardsTheLastWaveAndMarksEachMainWave()
+	{
+		WaveConfig.SetConfigDifficulty(typeof(LevelConfig_2_Larynx).AssemblyQualifiedName, UI.AboutLevel.UIDifficultySettings.Difficulty.Easy);
+		LoadLevel();
+		Play();
+		Run(3f);
+
+		Injection bar = (Injection)Object.FindObjectOfType(typeof(Injection));
+		float lastWaveTime = 595f;
+		Assert.Equal(450f * LevelController.Instance.levelTime / lastWaveTime, bar.fluidSprite.dimensions.x, 3);
+		float[] thumbs = bar.thumbContainer.GetComponentsInChildren<Transform>().Where(t => t != bar.thumbContainer).Select(t => t.localPosition.x).ToArray();
+		Assert.Equal(new[] { 110f, 290f, 420f, 595f }.Select(time => time / lastWaveTime * 0.5512398f), thumbs, (a, b) => Mathf.Abs(a - b) < 0.0001f);
 		AssertNoException();
 	}
 
