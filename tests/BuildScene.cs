@@ -111,10 +111,16 @@ public static class BuildScene
 		ControlPrefab("SH_2", 3);
 		ControlPrefab("SH_3", 3);
 		ControlPrefab("VB_1", 4);
+		ControlPrefab("AB_1", 3);
+		ControlPrefab("AB_2", 2);
+		ControlPrefab("AB_2_1", 3);
+		ControlPrefab("AB_3", 2);
+		ControlPrefab("AB_3_1", 3);
 		ControlPrefab("LockedPlatform", 1);
 		ShootingBuildingPrefab();
 		OxygenBuildingPrefab();
 		VitamineBuildingPrefab();
+		ArtilleryBuildingPrefab();
 	}
 
 	static void InfoTablePrefab()
@@ -219,6 +225,50 @@ public static class BuildScene
 		levels[2].AddComponent<Buildings.VitamineBuildings.VitamineBuildingLevelB>();
 		levels[3].AddComponent<Buildings.VitamineBuildings.VitamineBuildingLevelC>();
 		go.AddComponent<VitamineBuilding>().levels = levels;
+	}
+
+	/// <summary>
+	/// ArtilleryBuilding: one object per level (0 base, 1-3 cannon path A, 4-6 swamp path B), the
+	/// cannon levels with their ArtilleryBuildingLevel and its shell, the swamp and the crosshair
+	/// that moves it.
+	/// </summary>
+	static void ArtilleryBuildingPrefab()
+	{
+		GameObject go = new GameObject("ArtilleryBuilding");
+		Engine.RegisterResource("Buildings/ArtilleryBuilding", go);
+		go.AddComponent<BoxCollider>();
+		go.AddComponent<tk2dUIItem>();
+		GameObject[] levels = new GameObject[7];
+		for (int i = 0; i < levels.Length; i++)
+			levels[i] = Child("Level" + i, go);
+		levels[0].AddComponent<Buildings.Artillery.ArtilleryBuildingLevel>().projectile = Shell<Buildings.Artillery.Level1>(levels[0]);
+		levels[1].AddComponent<Buildings.Artillery.ArtilleryBuildingLevel>().projectile = Shell<Buildings.Artillery.LevelA1>(levels[1]);
+		levels[2].AddComponent<Buildings.Artillery.ArtilleryBuildingLevel>().projectile = Shell<Buildings.Artillery.LevelA2>(levels[2]);
+		levels[3].AddComponent<Buildings.Artillery.ArtilleryBuildingLevel>().projectile = Shell<Buildings.Artillery.LevelA3>(levels[3]);
+
+		GameObject swampGO = Child("Swamp", go);
+		Buildings.Artillery.SwampEffect swamp = swampGO.AddComponent<Buildings.Artillery.SwampEffect>();
+		swamp.meshRenderer = swampGO.AddComponent<MeshRenderer>();
+		swamp.sprite = Child("Sprite", swampGO);
+		swamp.bubbleParticles = Particles("Bubbles", swampGO);
+
+		ArtilleryBuilding building = go.AddComponent<ArtilleryBuilding>();
+		building.levels = levels;
+		building.swampSprite = swamp;
+		building.crosshair = Child("Crosshair", go).AddComponent<DraggableCrosshair>();
+		swamp.building = building;
+	}
+
+	/// <summary>A cannon level's shell T: its spawn point and its projectile sprite.</summary>
+	static T Shell<T>(GameObject level) where T : Buildings.Artillery.BallisticProjectile
+	{
+		GameObject go = Child("Shell", level);
+		T shell = go.AddComponent<T>();
+		shell.spawn = Child("Spawn", go).transform;
+		GameObject sprite = Child("Projectile", go);
+		shell.projectileTransform = sprite.transform;
+		shell.projectileSprite = sprite.AddComponent<tk2dSprite>();
+		return shell;
 	}
 
 	/// <summary>
@@ -337,6 +387,13 @@ public static class BuildScene
 	public static NewUnits.Unit TargetOf(Building building)
 	{
 		return (NewUnits.Unit)typeof(Building).GetField("_targetedUnit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(building);
+	}
+
+	/// <summary>The artillery cannon's stat (shootDamage or shootRate), with the bonuses applied.</summary>
+	public static float CannonStat(ArtilleryBuilding building, string stat)
+	{
+		object cannon = typeof(ArtilleryBuilding).GetField("cannon", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(building);
+		return (float)cannon.GetType().GetProperty(stat).GetValue(cannon);
 	}
 
 	/// <summary>Spawns an enemy on path 0 as a wave does, and returns it.</summary>

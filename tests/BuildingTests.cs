@@ -280,6 +280,24 @@ public class BuildingTests : GameTest
 	}
 
 	[Fact]
+	public void AnUpgradedArtillerysCannonTakesThePlatformsBonusesOnceOnItsLevelsDamageAndRate()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 300, setup: p => { p.damageBonus = 0.2f; p.speedBonus = 0.1f; });
+		BuildScene.Choose(place, "ArtilleryBuilding");
+		Run(2f);
+
+		BuildScene.Choose(place, "UpgradeDamage");
+		Run(1f);
+
+		ArtilleryBuilding artillery = Assert.IsType<ArtilleryBuilding>(place.building);
+		Assert.Equal(1, artillery.level);
+		Assert.Equal(7.2f, BuildScene.CannonStat(artillery, "shootDamage"), 4);	// A1's 6 + 20 %
+		Assert.Equal(4.05f, BuildScene.CannonStat(artillery, "shootRate"), 4);	// A1's 4.5 s - 10 %
+		AssertNoException();
+	}
+
+	[Fact]
 	public void AnArtilleryShellHitsOnceWhenItsFlightTimeIsUpAndIsReadyAgain()
 	{
 		Buildings.Artillery.Level1 shell = null;
