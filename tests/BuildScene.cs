@@ -117,10 +117,15 @@ public static class BuildScene
 		ControlPrefab("AB_3", 2);
 		ControlPrefab("AB_3_1", 3);
 		ControlPrefab("LockedPlatform", 1);
+		ControlPrefab("BE_1", 3);
+		ControlPrefab("BE_2", 5);
+		ControlPrefab("BE_3", 4);
+		ControlPrefab("BE_4", 3);
 		ShootingBuildingPrefab();
 		OxygenBuildingPrefab();
 		VitamineBuildingPrefab();
 		ArtilleryBuildingPrefab();
+		BloodElevatorPrefab();
 	}
 
 	static void InfoTablePrefab()
@@ -272,6 +277,45 @@ public static class BuildScene
 	}
 
 	/// <summary>
+	/// BloodElevator: one object per level, the footprint, the spawn and exit points and the capsule
+	/// with its capsule and doors animations; and the prefabs it loads, "Units/BloodPlateGroup"
+	/// (a UnitGroup with three empty slots, their default positions and the units container) and
+	/// "Units/BloodPlate" with its four levels.
+	/// </summary>
+	static void BloodElevatorPrefab()
+	{
+		GameObject go = new GameObject("BloodElevator");
+		Engine.RegisterResource("Buildings/BloodElevator", go);
+		go.AddComponent<BoxCollider>();
+		go.AddComponent<tk2dUIItem>();
+		BloodElevator building = go.AddComponent<BloodElevator>();
+		building.levels = new GameObject[10];
+		for (int i = 0; i < building.levels.Length; i++)
+			building.levels[i] = Child("Level" + i, go);
+		building.footprint = Child("Footprint", go).AddComponent<DraggableCrosshair>();
+		building.unitsSpawn = Child("UnitsSpawn", go).transform;
+		building.buildingExit = Child("BuildingExit", go).transform;
+		var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		object capsule = typeof(BloodElevator).GetField("_capsule", flags).GetValue(building);
+		capsule.GetType().GetField("_capsuleAnim", flags).SetValue(capsule, Child("Capsule", go).AddComponent<Animation>());
+		capsule.GetType().GetField("_doorsAnim", flags).SetValue(capsule, Child("Doors", go).AddComponent<Animation>());
+
+		GameObject groupGO = new GameObject("BloodPlateGroup");
+		Engine.RegisterResource("Units/BloodPlateGroup", groupGO);
+		NewUnits.UnitGroup group = groupGO.AddComponent<NewUnits.UnitGroup>();
+		group.units = new NewUnits.BloodPlate[3];
+		group.unitsContainer = Child("Units", groupGO).transform;
+		Vector3[] slots = { new Vector3(-0.15f, 0.05f, 0), new Vector3(0.15f, 0.05f, 0), new Vector3(0, -0.1f, 0) };
+		group.defaultPositions = new Transform[slots.Length];
+		for (int i = 0; i < slots.Length; i++)
+		{
+			group.defaultPositions[i] = Child("Position" + i, groupGO).transform;
+			group.defaultPositions[i].localPosition = slots[i];
+		}
+		RegisterUnit("BloodPlate", 4);
+	}
+
+	/// <summary>
 	/// The level's path 0 (nodes as the scene holds them, handed to the Path) from (0,0) to (0.4,0),
 	/// for units spawned as a wave spawns them.
 	/// </summary>
@@ -295,27 +339,32 @@ public static class BuildScene
 	}
 
 	/// <summary>
-	/// The prefab "Units/name": the unit with one skin level (AI radii and a health bar with its
-	/// target mark).
+	/// The prefab "Units/name": the unit with its skin levels, one unless told (each with AI radii
+	/// and a health bar with its target mark).
 	/// </summary>
-	public static void RegisterUnit(string name)
+	public static void RegisterUnit(string name, int levels = 1)
 	{
 		GameObject prefab = new GameObject(name);
 		Engine.RegisterResource("Units/" + name, prefab);
-		GameObject level = Child("Level0", prefab);
-		var animations = level.AddComponent<NewUnits.UnitSpriteAnimationController>();
-		animations.animations = new SpriteAnimatorEvent[0];
-		GameObject skin = Child("Skin", level);
-		animations.skin = skin.AddComponent<NewUnits.UnitSkinLevel>();
-		animations.skin.AIProperties = skin.AddComponent<UnitAIProperties>();
-		GameObject bar = Child("Health", skin);
-		var health = bar.AddComponent<NewUnits.HealthIndicator>();
-		health.greenSprite = Child("Green", bar).AddComponent<tk2dSprite>();
-		health.redSprite = Child("Red", bar).AddComponent<tk2dSprite>();
-		health.targetUnitSprite = Child("Target", bar).AddComponent<tk2dSprite>();
-		animations.skin.healthIndicator = health;
+		var levelAnimations = new NewUnits.UnitSpriteAnimationController[levels];
+		for (int i = 0; i < levels; i++)
+		{
+			GameObject level = Child("Level" + i, prefab);
+			var animations = level.AddComponent<NewUnits.UnitSpriteAnimationController>();
+			animations.animations = new SpriteAnimatorEvent[0];
+			GameObject skin = Child("Skin", level);
+			animations.skin = skin.AddComponent<NewUnits.UnitSkinLevel>();
+			animations.skin.AIProperties = skin.AddComponent<UnitAIProperties>();
+			GameObject bar = Child("Health", skin);
+			var health = bar.AddComponent<NewUnits.HealthIndicator>();
+			health.greenSprite = Child("Green", bar).AddComponent<tk2dSprite>();
+			health.redSprite = Child("Red", bar).AddComponent<tk2dSprite>();
+			health.targetUnitSprite = Child("Target", bar).AddComponent<tk2dSprite>();
+			animations.skin.healthIndicator = health;
+			levelAnimations[i] = animations;
+		}
 		var unit = (NewUnits.Unit)prefab.AddComponent(typeof(NewUnits.Unit).Assembly.GetType("NewUnits." + name));
-		unit.animations = new[] { animations };
+		unit.animations = levelAnimations;
 	}
 
 	/// <summary>The HUD's unit panel: texts, content and the target button.</summary>

@@ -280,6 +280,31 @@ public class BuildingTests : GameTest
 	}
 
 	[Fact]
+	public void AnElevatorsUpgradeKeepsEachPlateOnItsOwnSlotWhileTheFirstSlotsPlateIsOutFighting()
+	{
+		Boot();
+		PlaceController place = BuildScene.LoadLevel(oxygen: 500, extra: BuildScene.Path);
+		BuildScene.Choose(place, "BloodElevator");
+		Run(5f);
+		UnitGroup group = ((BloodElevator)place.building).unitGroup;
+		BloodPlate fighter = group.units[0];
+		BloodPlate second = group.units[1];
+
+		place.uiItem.SimulateClick();
+		Run(0.5f);
+		fighter.DetachFromGroup();	// as a plate leaving to fight does
+		BuildScene.Button(place, "UpgradeBuilding").GetComponent<tk2dUIItem>().SimulateClick();
+		Run(5f);	// with no enemy in range the elevator calls its plates back: the fighter to slot 0
+
+		Assert.Equal(1, place.building.level);
+		Assert.Same(fighter, group.units[0]);
+		Assert.Same(second, group.units[1]);
+		Assert.InRange(Vector2.Distance(second.position, group.defaultPositions[1].position), 0f, 0.05f);
+		Assert.InRange(Vector2.Distance(fighter.position, group.defaultPositions[0].position), 0f, 0.05f);
+		AssertNoException();
+	}
+
+	[Fact]
 	public void AnUpgradedArtillerysCannonTakesThePlatformsBonusesOnceOnItsLevelsDamageAndRate()
 	{
 		Boot();
