@@ -165,19 +165,33 @@ public static class BuildScene
 		}
 	}
 
+	/// <summary>The prefab "Buildings/name": the building's object with its collider and tap item.</summary>
+	static GameObject BuildingPrefab(string name)
+	{
+		GameObject go = new GameObject(name);
+		Engine.RegisterResource("Buildings/" + name, go);
+		go.AddComponent<BoxCollider>();
+		go.AddComponent<tk2dUIItem>();
+		return go;
+	}
+
+	/// <summary>The building's level objects Level0, Level1, ... under it.</summary>
+	static GameObject[] Levels(GameObject building, int count)
+	{
+		GameObject[] levels = new GameObject[count];
+		for (int i = 0; i < count; i++)
+			levels[i] = Child("Level" + i, building);
+		return levels;
+	}
+
 	/// <summary>
 	/// ShootingBuilding: one object per level (0 base, 1-5 branch A, 6-9 branch B), the firebolt
 	/// projectile and the flash beam.
 	/// </summary>
 	static void ShootingBuildingPrefab()
 	{
-		GameObject go = new GameObject("ShootingBuilding");
-		Engine.RegisterResource("Buildings/ShootingBuilding", go);
-		go.AddComponent<BoxCollider>();
-		go.AddComponent<tk2dUIItem>();
-		GameObject[] levels = new GameObject[10];
-		for (int i = 0; i < levels.Length; i++)
-			levels[i] = Child("Level" + i, go);
+		GameObject go = BuildingPrefab("ShootingBuilding");
+		GameObject[] levels = Levels(go, 10);
 
 		GameObject fireboltGO = Child("Firebolt", go);
 		GameObject projectile = Child("Projectile", fireboltGO);
@@ -196,13 +210,8 @@ public static class BuildScene
 	/// <summary>OxygenBuilding: one object per level and the oxygen effect (the icon that flies to the HUD).</summary>
 	static void OxygenBuildingPrefab()
 	{
-		GameObject go = new GameObject("OxygenBuilding");
-		Engine.RegisterResource("Buildings/OxygenBuilding", go);
-		go.AddComponent<BoxCollider>();
-		go.AddComponent<tk2dUIItem>();
-		GameObject[] levels = new GameObject[OxygenBuilding.totalMaxLevel];
-		for (int i = 0; i < levels.Length; i++)
-			levels[i] = Child("Level" + i, go);
+		GameObject go = BuildingPrefab("OxygenBuilding");
+		GameObject[] levels = Levels(go, OxygenBuilding.totalMaxLevel);
 
 		GameObject effectGO = Child("OxygenEffect", go);
 		GameObject content = Child("Content", effectGO);
@@ -220,10 +229,7 @@ public static class BuildScene
 	/// <summary>VitamineBuilding: level 0 and the A, B and C branches, each with its level component.</summary>
 	static void VitamineBuildingPrefab()
 	{
-		GameObject go = new GameObject("VitamineBuilding");
-		Engine.RegisterResource("Buildings/VitamineBuilding", go);
-		go.AddComponent<BoxCollider>();
-		go.AddComponent<tk2dUIItem>();
+		GameObject go = BuildingPrefab("VitamineBuilding");
 		GameObject[] levels = { Child("Level1", go), Child("LevelA", go), Child("LevelB", go), Child("LevelC", go) };
 		levels[0].AddComponent<Buildings.VitamineBuildings.VitamineBuildingLevel1>();
 		levels[1].AddComponent<Buildings.VitamineBuildings.VitamineBuildingLevelA>();
@@ -239,13 +245,8 @@ public static class BuildScene
 	/// </summary>
 	static void ArtilleryBuildingPrefab()
 	{
-		GameObject go = new GameObject("ArtilleryBuilding");
-		Engine.RegisterResource("Buildings/ArtilleryBuilding", go);
-		go.AddComponent<BoxCollider>();
-		go.AddComponent<tk2dUIItem>();
-		GameObject[] levels = new GameObject[7];
-		for (int i = 0; i < levels.Length; i++)
-			levels[i] = Child("Level" + i, go);
+		GameObject go = BuildingPrefab("ArtilleryBuilding");
+		GameObject[] levels = Levels(go, 7);
 		levels[0].AddComponent<Buildings.Artillery.ArtilleryBuildingLevel>().projectile = Shell<Buildings.Artillery.Level1>(levels[0]);
 		levels[1].AddComponent<Buildings.Artillery.ArtilleryBuildingLevel>().projectile = Shell<Buildings.Artillery.LevelA1>(levels[1]);
 		levels[2].AddComponent<Buildings.Artillery.ArtilleryBuildingLevel>().projectile = Shell<Buildings.Artillery.LevelA2>(levels[2]);
@@ -284,14 +285,9 @@ public static class BuildScene
 	/// </summary>
 	static void BloodElevatorPrefab()
 	{
-		GameObject go = new GameObject("BloodElevator");
-		Engine.RegisterResource("Buildings/BloodElevator", go);
-		go.AddComponent<BoxCollider>();
-		go.AddComponent<tk2dUIItem>();
+		GameObject go = BuildingPrefab("BloodElevator");
 		BloodElevator building = go.AddComponent<BloodElevator>();
-		building.levels = new GameObject[10];
-		for (int i = 0; i < building.levels.Length; i++)
-			building.levels[i] = Child("Level" + i, go);
+		building.levels = Levels(go, 10);
 		building.footprint = Child("Footprint", go).AddComponent<DraggableCrosshair>();
 		building.unitsSpawn = Child("UnitsSpawn", go).transform;
 		building.buildingExit = Child("BuildingExit", go).transform;
