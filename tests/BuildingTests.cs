@@ -270,6 +270,7 @@ public class BuildingTests : GameTest
 		Run(1f);
 		Assert.Equal(0.1f, cannon.damageBonusPercents, 4);
 		Assert.Equal(0.05f, cannon.radiusBonusPercents, 4);
+		Assert.Equal(1, cannon.vitamineBuildingUpgradeId);	// the first bonus pass marks it buffed
 
 		BuildScene.Choose(vitamine, "Sell");
 		Run(2f);
@@ -301,6 +302,43 @@ public class BuildingTests : GameTest
 		Assert.Same(second, group.units[1]);
 		Assert.InRange(Vector2.Distance(second.position, group.defaultPositions[1].position), 0f, 0.05f);
 		Assert.InRange(Vector2.Distance(fighter.position, group.defaultPositions[0].position), 0f, 0.05f);
+		AssertNoException();
+	}
+
+	[Fact]
+	public void AnElevatorsPlatesKeepTheirA3AttackAndAVitamineBonusThroughUpgradeRespawnAndTheBonusesEnd()
+	{
+		Boot();
+		PlaceController vitamine = null;
+		PlaceController place = BuildScene.LoadLevel(oxygen: 5000, extra: () => {
+			BuildScene.Path();
+			vitamine = BuildScene.Place("VitaminePlace");
+			vitamine.transform.position = new Vector3(0.15f, 0, 0);
+		});
+		BuildScene.Choose(vitamine, "VitamineBuilding");	// a 0.05 damage bonus to its neighbours
+		Run(2f);
+		BuildScene.Choose(place, "BloodElevator");
+		Run(5f);
+		BloodElevator elevator = (BloodElevator)place.building;
+		foreach (string action in new[] { "UpgradeBuilding", "UpgradeBuilding", "BuyA1", "UpgradeBloodPlatesAttack" })
+		{
+			BuildScene.Choose(place, action);
+			Run(5f);
+		}
+		BloodPlate plate = elevator.buildingUnits.Find(p => p.level == 2);
+		Assert.Equal(1.38f, plate.attack, 4);	// level 2's 1.2 + 10 % (A3) + 5 % (vitamine)
+
+		plate.Hit(1000f);
+		Run(20f);
+		BloodPlate respawned = elevator.buildingUnits.FindLast(p => p.state != UnitState.Dead);
+		Assert.NotSame(plate, respawned);
+		Assert.Equal(1.38f, respawned.attack, 4);
+
+		BuildScene.Tap(new Vector3(-0.4f, -0.4f, 0));	// closes the elevator's menu
+		BuildScene.Choose(vitamine, "Sell");
+		Run(2f);
+		Assert.Equal(1.32f, respawned.attack, 4);
+		Assert.Equal(4.84f, elevator.buildingUnits.Find(p => p.level == 3).attack, 4);	// the A1 plate's 4.4 + 10 %
 		AssertNoException();
 	}
 

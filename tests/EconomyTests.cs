@@ -89,6 +89,14 @@ public class EconomyTests : GameTest
 		Upgrades.UIShopIcon health = shop.GetComponentInChildren<Upgrades.UIShopIcon>();
 		Assert.Equal(1, health.boughtCount);
 
+		// A click beside the icons takes the selection off, and the buy button with it.
+		health.GetComponent<tk2dUIItem>().SimulateClick();
+		Engine.SetMouseButton(0, true);
+		Engine.RunFrame();
+		Engine.SetMouseButton(0, false);
+		Engine.RunFrame();
+		Assert.False(shop.buyButton.gameObject.activeSelf);
+
 		health.GetComponent<tk2dUIItem>().SimulateClick();
 		shop.buyButton.SimulateClick();
 		Assert.Equal(100, Player.GetInstance().diamonds);

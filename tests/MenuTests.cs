@@ -23,6 +23,7 @@ public class MenuTests : GameTest
 		LevelLoader.GetInstance().LoadLevelWithHUD(LevelScene.Name);
 		Run(1.5f);
 		Assert.True(loading.content.activeSelf);
+		Assert.True(loading.shown);
 		Assert.Equal("20%", loading.loadingIndicator.percents.text);
 		Assert.Equal("LT_Health_Money(Clone)", loading.tips.tipsContainer.Cast<Transform>().Single().name);
 		Assert.False(loading.playButton.content.activeSelf);	// the level is still loading
@@ -35,6 +36,7 @@ public class MenuTests : GameTest
 		loading.playButton.playButton.SimulateClick();
 		Run(0.5f);
 		Assert.True(hidden && started);
+		Assert.False(loading.shown);
 		Assert.False(GameController.gamePaused);
 		Assert.Equal(GameStateController.State.Level, GameStateController.Instance.state);
 		Assert.False(loading.content.activeSelf);

@@ -877,9 +877,9 @@ namespace Buildings
             
             if (lastAttackUpgradePercents > 0f)
             {
-                // Attack is recomputed from initAttack, replacing whatever the earlier steps
-                // added. For example, 1.2 with 0.15 gives 1.38.
-                _unit.attack = _unit.initAttack + _unit.initAttack * lastAttackUpgradePercents;
+                // Attack is recomputed from initAttack with the last percentage and the bonus from
+                // other buildings. For example, 1.2 with 0.15 and a 0.05 bonus gives 1.44.
+                _unit.attack = _unit.initAttack + _unit.initAttack * (lastAttackUpgradePercents + damageBonusPercentsClamped);
             }
         }
         
@@ -1249,7 +1249,15 @@ namespace Buildings
         {
             base.AddUpgradeDamage(_percents);
             
-            AddUpgradeUnitsAttack(_percents);
+            // The bonus is added on top of every unit's attack in proportion to initAttack; the
+            // last A3 percentage stays as it is.
+            foreach (var _unit in buildingUnits)
+            {
+                if (_unit != null)
+                {
+                    _unit.attack += _unit.initAttack * _percents;
+                }
+            }
         }
         
         public override void AddUpgradeSpeed(float _percents)
@@ -1486,16 +1494,14 @@ namespace Buildings
         
         private void RemoveUpgradeUnitsAttack(float _percents)
         {
-            // Reducing by attack * _percents is not the exact inverse of an additive increase. For
-            // example, 1.0 raised by 0.1 of initAttack gives 1.1, and 1.1 reduced by 0.1 gives
-            // 0.99. Every unit is then set to the building value.
-            attack -= attack * _percents;
+            // The exact inverse of AddUpgradeDamage: every unit loses the same share of its
+            // initAttack.
             for (var _i = 0; _i < buildingUnits.Count; _i++)
             {
                 var _unit = buildingUnits[_i];
                 if (_unit != null)
                 {
-                    _unit.attack = attack;
+                    _unit.attack -= _unit.initAttack * _percents;
                 }
             }
         }

@@ -512,13 +512,14 @@ namespace Buildings
         }
 
         /// <summary>
-        /// The counter is incremented after the loop, so buildings get the id of the pass that came
-        /// before it.
+        /// The counter is incremented before the loop, so buildings get the id of this pass.
         /// </summary>
         private void AddBonusesToBuildings()
         {
             if (buildingRange == null)
                 return;
+
+            _totalLevel++;
 
             foreach (Building _building in buildingRange.buildingsInRadius)
             {
@@ -527,8 +528,6 @@ namespace Buildings
 
                 UpgradeBuilding(_building);
             }
-
-            _totalLevel++;
         }
         /// <summary>
         /// Takes the current bonuses off and hides the markers; used on sell, before the base sell

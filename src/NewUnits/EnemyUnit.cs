@@ -640,6 +640,7 @@ namespace NewUnits
             enemyUnitsInRadius.Clear();
             attackers.Clear();
 
+            attackerUnit = null;
             lastAttackerUnit = null;
         }
     }

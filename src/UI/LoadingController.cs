@@ -145,9 +145,7 @@ namespace UI
 				else
 				{
 					_animationTimer = 1;
-					// The shown flag is set to true on hiding and false on showing here, the
-					// reverse of ForceHidden and ForceShown.
-					shown = true;
+					shown = false;
 					_OnHidden();
 					_status = Status.None;
 				}
@@ -167,7 +165,7 @@ namespace UI
 				else
 				{
 					_animationTimer = 0;
-					shown = false;
+					shown = true;
 					_OnShown();
 					_status = Status.None;
 				}

@@ -126,9 +126,6 @@ namespace Upgrades
 			shop.SetBuyButtonActive(false);
 			
 			shop.SetSelectedIcon(null);
-			
-			// Runs after the selection is cleared and recomputes from this icon's price.
-			UpdateBuyButton();
 		}
 
 		protected override void OnLocked()
